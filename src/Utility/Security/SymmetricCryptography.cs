@@ -1,0 +1,116 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Security.Cryptography;
+
+namespace Velrinia.Utility.Security
+{
+
+
+  public class SymmetricCryptography
+  {
+    [Serializable]
+    public enum SymmetricCryptographyProviderEnum : int
+    {
+      DES = 0,
+      RC2 = 1,
+      Rijndael = 2,
+    }//end SymmetricCryptographyProviderEnum
+
+
+    private SymmetricAlgorithm mobjCryptoService;
+		
+    public SymmetricCryptography(SymmetricCryptographyProviderEnum NetSelected)
+    {
+      switch (NetSelected)
+      {
+        case SymmetricCryptographyProviderEnum.DES:
+          mobjCryptoService = new DESCryptoServiceProvider();
+          break;
+        case SymmetricCryptographyProviderEnum.RC2:
+          mobjCryptoService = new RC2CryptoServiceProvider();
+          break;
+        case SymmetricCryptographyProviderEnum.Rijndael:
+          mobjCryptoService = new RijndaelManaged();
+          break;
+      }//end switch
+    }//end constructor
+
+
+    public SymmetricCryptography(SymmetricAlgorithm ServiceProvider)
+    {
+      mobjCryptoService = ServiceProvider;
+    }//end constructor
+
+
+
+    private byte[] getLegalKey(string Key) 
+    {
+      string sTemp;
+      if (mobjCryptoService.LegalKeySizes.Length > 0)
+      {
+        int lenK = mobjCryptoService.LegalKeySizes[0].MinSize;
+
+        while (Key.Length * 8 > lenK)
+        {
+          lenK += mobjCryptoService.LegalKeySizes[0].SkipSize;
+        }//end while
+
+        sTemp = Key.PadRight(lenK / 8, ' ');
+      }
+      else
+      {
+        sTemp = Key;
+      }//end else
+
+      return System.Text.ASCIIEncoding.ASCII.GetBytes(sTemp);
+    }//end getLegalKey
+
+
+
+    public string encrypt(string Source, string Key) 
+    {
+      byte[] bytIn = System.Text.ASCIIEncoding.ASCII.GetBytes(Source);
+
+      MemoryStream ms = new MemoryStream();
+      byte[] bytKey = getLegalKey(Key);
+
+      mobjCryptoService.Key = bytKey;
+      mobjCryptoService.IV = bytKey;
+      ICryptoTransform encrypto = mobjCryptoService.CreateEncryptor();
+
+      CryptoStream cs = new CryptoStream(ms, encrypto, CryptoStreamMode.Write);
+      cs.Write(bytIn, 0, bytIn.Length);
+      cs.FlushFinalBlock();
+
+      byte[] bytOut = ms.GetBuffer();
+
+      return System.Convert.ToBase64String(bytOut, 0, (int)ms.Length);
+    }//end encrypt
+
+
+
+
+    public string decrypt(string Source, string Key)
+    {
+
+      byte[] bytIn = System.Convert.FromBase64String(Source);
+
+      MemoryStream ms = new MemoryStream(bytIn, 0, bytIn.Length);
+      byte[] bytKey = getLegalKey(Key);
+
+      mobjCryptoService.Key = bytKey;
+      mobjCryptoService.IV = bytKey;
+      ICryptoTransform encrypto = mobjCryptoService.CreateDecryptor();
+
+      CryptoStream cs = new CryptoStream(ms, encrypto, CryptoStreamMode.Read);
+      StreamReader sr = new StreamReader(cs);
+
+      return sr.ReadToEnd();
+    }//end decrypt
+
+
+
+
+  }//end SymmetricCryptography
+}//end namespace
