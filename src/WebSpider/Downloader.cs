@@ -16,7 +16,7 @@ namespace Velrinia.WebSpider
         /// Read buffer and BufferedStream size, in bytes.
         /// </summary>
         public const int BUFFER_SIZE = 10240;
-        public const char FILE_SYSTEM_DIRECTORY_SEPERATOR = '\\';
+        public static readonly char FILE_SYSTEM_DIRECTORY_SEPERATOR = Path.DirectorySeparatorChar;
         private ProjectContext projectContext;
         private JobQueue downloadJobQueue;
         private SavePreference savePreference;

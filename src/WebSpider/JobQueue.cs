@@ -8,7 +8,7 @@ namespace Velrinia.WebSpider
 	/// A job queue object simulating IEnumerator interface
 	/// </summary>
 	[Serializable]	
-	public class JobQueue: IEnumerator
+	public class JobQueue: IEnumerator, IEnumerable
 	{
 		public const short JOB_TYPE_PARSING = 0;
 		public const short JOB_TYPE_DOWNLOAD = 1;
@@ -283,6 +283,12 @@ namespace Velrinia.WebSpider
 				return false;
 
 			return true;
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			Reset();
+			return this;
 		}
 
 		public void Reset()

@@ -201,16 +201,16 @@ namespace Velrinia.WebSpider
         {
             // Each queue is tagged with a job type and a status, so a queue's role is fixed when
             // it is created, not when jobs are added.
-            completedParsingJobs = new JobQueue(JobType.PARSING, JobType.COMPLETED);
-            completedDownloadJobs = new JobQueue(JobType.DOWNLOAD, JobType.COMPLETED);
-            failedParsingJobs = new JobQueue(JobType.PARSING, JobType.FAILED);
-            failedDownloadJobs = new JobQueue(JobType.DOWNLOAD, JobType.FAILED);
-            suspendedParsingJobs = new JobQueue(JobType.PARSING, JobType.SUPENDED);
-            suspendedDownloadJobs = new JobQueue(JobType.DOWNLOAD, JobType.SUPENDED);
+            completedParsingJobs = new JobQueue(JobQueue.JOB_TYPE_PARSING, JobQueue.JOB_STATUS_COMPLETED);
+            completedDownloadJobs = new JobQueue(JobQueue.JOB_TYPE_DOWNLOAD, JobQueue.JOB_STATUS_COMPLETED);
+            failedParsingJobs = new JobQueue(JobQueue.JOB_TYPE_PARSING, JobQueue.JOB_STATUS_FAILED);
+            failedDownloadJobs = new JobQueue(JobQueue.JOB_TYPE_DOWNLOAD, JobQueue.JOB_STATUS_FAILED);
+            suspendedParsingJobs = new JobQueue(JobQueue.JOB_TYPE_PARSING, JobQueue.JOB_STATUS_SUSPENDED);
+            suspendedDownloadJobs = new JobQueue(JobQueue.JOB_TYPE_DOWNLOAD, JobQueue.JOB_STATUS_SUSPENDED);
             parsingConstrains = new ParsingConstrains();
             downloadConstrains = new DownloadConstrains();
-            pendingParsingJobQueue = new JobQueue(JobType.PARSING, JobType.PENDING);
-            pendingDownloadJobQueue = new JobQueue(JobType.DOWNLOAD, JobType.PENDING);
+            pendingParsingJobQueue = new JobQueue(JobQueue.JOB_TYPE_PARSING, JobQueue.JOB_STATUS_PENDING);
+            pendingDownloadJobQueue = new JobQueue(JobQueue.JOB_TYPE_DOWNLOAD, JobQueue.JOB_STATUS_PENDING);
             preferences = new Preferences();
 
             parsingStatus = false;

@@ -8,8 +8,6 @@ using Microsoft.Win32;
 using System.Resources;
 
 using Velrinia.Utility.Data;
-using Velrinia.Utility.Net;
-using Velrinia.Utility.Net.FTP;
 using Velrinia.Utility.Windows;
 using Velrinia.WebSpider;
 using Velrinia.Application.InternetSpiderDownload.UserInterface.Controller;
@@ -240,6 +238,14 @@ namespace Velrinia.Application.InternetSpiderDownload
 				AboutForm.close();
 				hTPE();
 			}
+		}
+
+		/// <summary>
+		/// The licence check for a name and key typed into the registration form. This build holds
+		/// no key algorithm, so every key is refused.
+		/// </summary>
+		public bool vR(string name, string key) {
+			return false;
 		}
 
 		private string gUAT() {
@@ -726,7 +732,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 				parsingController.exec(ParsingController.COMMAND.UPDATE);
 				downloadController.exec(DownloadController.COMMAND.UPDATE);
 				switch(cc.currentState) {
-					case ProjectContext.READY:
+					case ProjectContext.UNSTARTED:
 						statusMsg="Project: ready.";
 						break;
 					case ProjectContext.RUNNING:
@@ -735,12 +741,12 @@ namespace Velrinia.Application.InternetSpiderDownload
 						cc.isModified=true;
 						statusMsg="Project: running...";
 						break;
-					case ProjectContext.PAUSED:
+					case ProjectContext.SUSPENDED:
 						pc.exec(ParsingController.COMMAND.SUSPEND);
 						dc.exec(DownloadController.COMMAND.SUSPEND);
 						statusMsg="Project: paused.";
 						break;
-					case ProjectContext.PAUSE_REQUESTED:
+					case ProjectContext.RESUMED:
 						pc.exec(ParsingController.COMMAND.RESUME);
 						dc.exec(DownloadController.COMMAND.RESUME);
 						cc.isModified=true;
@@ -757,7 +763,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 						dc.exec(DownloadController.COMMAND.STOP);
 						statusMsg="Project: completed!";
 						break;
-					case ProjectContext.URL_CHANGED:
+					case ProjectContext.RESTARTED:
 						stopCurrentRunningProject();
 						JobType mainJob=cc.getCurrentMainJob();
 						delegateDeleteJob(mainJob);
@@ -769,7 +775,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 						cc.currentState=ProjectContext.RUNNING;
 						statusMsg="Project: running...";
 						break;
-					case ProjectContext.URLS_CHANGED:
+					case ProjectContext.RESTARTED_ALL:
 						stopCurrentRunningProject();
 						getLinkStructureTree().Nodes.Clear();
 						pc.exec(ParsingController.COMMAND.RESTART_ALL);
@@ -1039,17 +1045,17 @@ namespace Velrinia.Application.InternetSpiderDownload
 		}
 
 		public int getJobImageIndex(JobType job) {
-			if(job.queue==null||job.queue.jobType==Job.PAGE_JOB)
-				return StatisticsPanel.LINK_STRUCTURE_TREE_PAGE;
-			return StatisticsPanel.LINK_STRUCTURE_TREE_MEDIA;
+			if(job.queue==null||job.queue.jobType==JobQueue.JOB_TYPE_PARSING)
+				return InternetSpiderDownload.LINK_STRUCTURE_TREE_PAGE;
+			return InternetSpiderDownload.LINK_STRUCTURE_TREE_MEDIA;
 		}
 
 		public int getTreeViewImageIndex(JobQueue q) {
 			switch(q.jobType) {
 				case 1:
-					return StatisticsPanel.LINK_STRUCTURE_TREE_MEDIA;
+					return InternetSpiderDownload.LINK_STRUCTURE_TREE_MEDIA;
 				default:
-					return StatisticsPanel.LINK_STRUCTURE_TREE_PAGE;
+					return InternetSpiderDownload.LINK_STRUCTURE_TREE_PAGE;
 			}
 		}
 
@@ -1082,7 +1088,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 			if(job==null||job.treeNode==null) return;
 			bool restart=false;
 			if(projectContext.isRunning()) {
-				getProjectContext().currentState=ProjectContext.PAUSED;
+				getProjectContext().currentState=ProjectContext.SUSPENDED;
 				updateContexts(getProjectContext(),
 					getParsingController(),
 					getDownloadController()
@@ -1101,7 +1107,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 					job.treeNode.Remove();
 			}
 			if(restart) {
-				getProjectContext().currentState=ProjectContext.PAUSE_REQUESTED;
+				getProjectContext().currentState=ProjectContext.RESUMED;
 				updateContexts(getProjectContext(),
 					getParsingController(),
 					getDownloadController()
@@ -1194,7 +1200,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 				return;
 			JobType job=(JobType)treeViewLinkStructures.SelectedNode.Tag;
 			if(job==null||job.queue==null) return;
-			JobQueue jobQueue=(job.queue.jobType==Job.PAGE_JOB)?
+			JobQueue jobQueue=(job.queue.jobType==JobQueue.JOB_TYPE_PARSING)?
 					projectContext.pendingParsingJobQueue: projectContext.pendingDownloadJobQueue;
 			RetryJob.retry(job, null, jobQueue, projectContext);
 		}
@@ -1212,7 +1218,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 		protected void onTreeViewEditClicked(object sender, EventArgs e) {
 			if(treeViewLinkStructures.SelectedNode!=null && projectContext!=null) {
 				Job job=(Job)treeViewLinkStructures.SelectedNode.Tag;
-				JobPropertiesForm editJobPropertiesForm=new JobPropertiesForm(JobPropertiesForm.EDIT, job);
+				JobPropertiesForm editJobPropertiesForm=new JobPropertiesForm(JobPropertiesForm.EDIT_MODE, job);
 				editJobPropertiesForm.ShowDialog(this);
 				editJobPropertiesForm.Dispose();
 				delegateEditJob(job);
@@ -1221,7 +1227,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 
 		protected void onTreeViewPropertiesClicked(object sender, EventArgs e) {
 			if(treeViewLinkStructures.SelectedNode!=null && projectContext!=null) {
-				JobPropertiesForm viewJobPropertiesForm=new JobPropertiesForm(JobPropertiesForm.VIEW, (Job)treeViewLinkStructures.SelectedNode.Tag);
+				JobPropertiesForm viewJobPropertiesForm=new JobPropertiesForm(JobPropertiesForm.VIEW_ONLY_MODE, (Job)treeViewLinkStructures.SelectedNode.Tag);
 				viewJobPropertiesForm.ShowDialog(this);
 				viewJobPropertiesForm.Dispose();
 			}

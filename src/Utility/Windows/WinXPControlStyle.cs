@@ -38,7 +38,7 @@ namespace Velrinia.Utility.Windows
             if (controls != null
                 && (Environment.OSVersion.Version.Major > 4
                     && Environment.OSVersion.Version.Minor > 0)
-                && File.Exists(Application.ExecutablePath + ".manifest"))
+                && File.Exists(System.Windows.Forms.Application.ExecutablePath + ".manifest"))
             {
                 for (int i = 0; i < controls.Count; i++)
                 {

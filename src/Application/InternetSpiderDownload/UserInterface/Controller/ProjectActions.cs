@@ -97,23 +97,23 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
       }//end if
 
       //handle commands
-      if (pc.currentState == ProjectContext.STATUS_TABLE.PAUSED)
+      if (pc.currentState == ProjectContext.SUSPENDED)
       {
-        pc.currentState = ProjectContext.STATUS_TABLE.RESUME;
+        pc.currentState = ProjectContext.RESUMED;
       }
-      else if (pc.currentState == ProjectContext.STATUS_TABLE.QUEUING)
+      else if (pc.currentState == ProjectContext.UNSTARTED)
       {
-        pc.currentState = ProjectContext.STATUS_TABLE.READY;
+        pc.currentState = ProjectContext.RUNNING;
       }
-      else if (pc.currentState == ProjectContext.STATUS_TABLE.STOPPED) 
+      else if (pc.currentState == ProjectContext.STOPPED) 
       {
-        pc.currentState = ProjectContext.STATUS_TABLE.RESTART;
+        pc.currentState = ProjectContext.RESTARTED;
       }
-      else if (pc.currentState == ProjectContext.STATUS_TABLE.COMPLETED)
+      else if (pc.currentState == ProjectContext.COMPLETED)
       {
         pc.setParsingStatus(false);
         pc.setDownloadStatus(false);
-        pc.currentState = ProjectContext.STATUS_TABLE.READY;
+        pc.currentState = ProjectContext.RUNNING;
       }
       else 
       {
@@ -135,7 +135,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         return;
       }//end if
 
-      mainApp.getProjectContext().currentState = ProjectContext.STATUS_TABLE.PAUSED;
+      mainApp.getProjectContext().currentState = ProjectContext.SUSPENDED;
       mainApp.updateContexts(mainApp.getProjectContext(), mainApp.getParsingController(), mainApp.getDownloadController());
 
     }//end handleCommandPause()
@@ -150,7 +150,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         return;
       }//end if
 
-      mainApp.getProjectContext().currentState = ProjectContext.STATUS_TABLE.STOPPED;
+      mainApp.getProjectContext().currentState = ProjectContext.STOPPED;
       mainApp.updateContexts(mainApp.getProjectContext(), mainApp.getParsingController(), mainApp.getDownloadController());
 
     }//end handleCommandStop()
@@ -166,7 +166,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         return;
       }//end if
 
-      mainApp.getProjectContext().currentState = ProjectContext.STATUS_TABLE.RESTART;
+      mainApp.getProjectContext().currentState = ProjectContext.RESTARTED;
       mainApp.updateContexts(mainApp.getProjectContext(), mainApp.getParsingController(), mainApp.getDownloadController());
 
     }//end handleCommandRestart()
@@ -182,7 +182,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         return;
       }//end if
 
-      mainApp.getProjectContext().currentState = ProjectContext.STATUS_TABLE.RESTART_ALL;
+      mainApp.getProjectContext().currentState = ProjectContext.RESTARTED_ALL;
       mainApp.updateContexts(mainApp.getProjectContext(), mainApp.getParsingController(), mainApp.getDownloadController());
 
     }//end handleCommandRestartAll()
@@ -195,7 +195,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
     public static void handleCommandPageQueued(InternetSpiderDownload mainApp) 
     {
 
-      JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.JOB_TYPE_PAGE, mainApp.getProjectContext());
+      JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.PAGE_JOB_TYPE, mainApp.getProjectContext());
       jqf.ShowDialog(mainApp);
 
     }//end handleCommandPageQueued()
@@ -206,7 +206,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
     public static void handleCommandDownloadQueued(InternetSpiderDownload mainApp)
     {
 
-      JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.JOB_TYPE_DOWNLOAD, mainApp.getProjectContext());
+      JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.DOWNLOAD_JOB_TYPE, mainApp.getProjectContext());
       jqf.ShowDialog(mainApp);
 
     }//end handleCommandDownloadQueued()

@@ -464,7 +464,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
       if (this.projectContext.parsingStatus && this.projectContext.downloadStatus)
       {
         bool showCompletionMsg = true;
-        this.projectContext.currentState = ProjectContext.STATUS_TABLE.COMPLETED;
+        this.projectContext.currentState = ProjectContext.COMPLETED;
         this.mainApplication.updateContexts(this.projectContext, this.parsingController, this.downloadController);
 
         //automatically exit program.

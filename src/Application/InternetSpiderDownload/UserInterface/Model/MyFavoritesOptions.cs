@@ -1,6 +1,6 @@
 using System;
 using Velrinia.WebSpider;
-using Velrinia.WebSpider.DownloadConstrains;
+using static Velrinia.WebSpider.DownloadConstrains;
 
 namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Model
 {

@@ -11,6 +11,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
 	/// Summary description for AboutForm.
 	/// </summary>
 	public sealed partial class AboutForm : System.Windows.Forms.Form {
+		public const string HOME_PAGE_URL = "http://www.vendor.example/?pid=001";
 		public static AboutForm splashAboutForm = null;
 		public static Thread splashAboutFormThread = null;
 		private System.Windows.Forms.Label labelRegistrant;
@@ -104,7 +105,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
 
 		private void linkLabelHomeSite_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				System.Diagnostics.Process.Start("http://www.vendor.example/?pid=001");
+				System.Diagnostics.Process.Start(HOME_PAGE_URL);
 			} catch(Exception) {
 				;
 			}

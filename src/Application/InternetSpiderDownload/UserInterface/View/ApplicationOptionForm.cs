@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using Velrinia.WebSpider;
-using Velrinia.WebSpider.DownloadConstrains;
+using static Velrinia.WebSpider.DownloadConstrains;
 using Velrinia.Utility.Windows;
 using Velrinia.Application.InternetSpiderDownload.UserInterface.Model;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using Velrinia.Application.InternetSpiderDownload.UserInterface.ThreadStructures;
 using Velrinia.Utility.Windows;
 using Velrinia.WebSpider;
 
@@ -432,7 +431,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			listView.Name = "listView";
 			listView.Size = new Size(424, 308);
 			listView.TabIndex = 0;
-			listView.View = View.Details;
+			listView.View = System.Windows.Forms.View.Details;
 
 			columnHeaderURL.Text = "URL";
 			columnHeaderURL.Width = 399;

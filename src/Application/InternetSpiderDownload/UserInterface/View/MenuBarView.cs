@@ -183,26 +183,23 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             // States not listed here leave Run, Pause and Stop as they were.
             switch (projectContext.currentState)
             {
-                case StateConstants.UNSTARTED:
-                case StateConstants.COMPLETED:
+                case ProjectContext.UNSTARTED:
+                case ProjectContext.COMPLETED:
                     menuItemRun.Enabled = true;
                     menuItemPause.Enabled = false;
                     menuItemStop.Enabled = false;
                     break;
-                case StateConstants.RUNNING:
-                case StateConstants.PARSING:
-                case StateConstants.DOWNLOADING:
-                case StateConstants.SERVING:
+                case ProjectContext.RUNNING:
                     menuItemRun.Enabled = false;
                     menuItemPause.Enabled = true;
                     menuItemStop.Enabled = true;
                     break;
-                case StateConstants.PAUSED:
+                case ProjectContext.SUSPENDED:
                     menuItemRun.Enabled = true;
                     menuItemPause.Enabled = false;
                     menuItemStop.Enabled = true;
                     break;
-                case StateConstants.STOPPED:
+                case ProjectContext.STOPPED:
                     menuItemRun.Enabled = true;
                     menuItemPause.Enabled = false;
                     menuItemStop.Enabled = false;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Velrinia.Application.InternetSpiderDownload.UserInterface.Model;
 using Velrinia.Application.InternetSpiderDownload.UserInterface.Controller;
-using Velrinia.Application.InternetSpiderDownload.UserInterface.Creators;
 
 using Velrinia.WebSpider;
 using Velrinia.Utility.Windows;
@@ -299,7 +298,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 					// project state is set to NEW before the controllers see it.
 					mainApp.updateContexts(null, null, null);
 					// update the current state as new
-					projectContext.currentState = (int)ProjectContext.STATES.NEW;
+					projectContext.currentState = ProjectContext.RUNNING;
 					// update the contexts
 					mainApp.updateContexts(this.projectContext, null, null);
 					// update the appearance of the application.

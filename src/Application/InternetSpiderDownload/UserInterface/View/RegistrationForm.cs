@@ -4,11 +4,11 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using Velrinia.Utility.Windows;
-using Velrinia.Utility.UserInterface;
 
 namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 {
 	public sealed partial class RegistrationForm : Form {
+		public const string BUY_NOW_URL = "http://www.vendor.example/buy/";
 		private const string RM = "Thank you very much for registering and supporting our products!";
 		private const string IRM = "Sorry, the registration information is invalid!\n" + "To avoid typing errors, please copy and paste your registration information into the appropriate boxes."; 
 		
@@ -69,7 +69,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			// If the browser fails to start, the exception is swallowed, so the click simply does
 			// nothing.
 			try {
-				Process.Start("http://www.vendor.example/buy/");
+				Process.Start(BUY_NOW_URL);
 			} catch (Exception) {
 			}
 		}

@@ -5,13 +5,8 @@ using System.Windows.Forms;
 using System.Data;
 
 using Velrinia.WebSpider;
-using Velrinia.WebSpider.Website;
-using Velrinia.WebSpider.Website.Page;
-using Velrinia.WebSpider.Parser;
 using Velrinia.Application.InternetSpiderDownload.UserInterface.Controller;
 using Velrinia.Utility.Windows;
-using Velrinia.Utility.Log;
-using Velrinia.Utility.Exception;
 
 namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 {

@@ -1,0 +1,8 @@
+namespace Velrinia.Application.InternetSpiderDownload
+{
+	public interface IHD
+	{
+		bool hdc();
+		void hdact();
+	}
+}

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Velrinia.Application.InternetSpiderDownload.UserInterface.View;
+using MainForm = Velrinia.Application.InternetSpiderDownload.InternetSpiderDownload;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace InternetSpiderDownload.Tests
+{
+	/// <summary>
+	/// Builds the main window as Main does, in a fresh working directory (the program keeps its
+	/// configuration.bin there under Mono), stopping short of the trial check.
+	/// </summary>
+	public static class TestSupport
+	{
+		public static MainForm CreateMainForm()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "isd-tests", Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			Environment.CurrentDirectory = dir;
+			MainForm app = new MainForm();
+			AboutForm.close();
+			app.Show();
+			Application.DoEvents();
+			return app;
+		}
+
+		/// <summary>
+		/// Pumps the window's messages until the condition holds or the time is up.
+		/// </summary>
+		public static bool WaitFor(Func<bool> condition, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+					return false;
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			return true;
+		}
+	}
+
+	/// <summary>
+	/// A small site served on 127.0.0.1: path -> (content type, body); any other path is a 404.
+	/// </summary>
+	public class LocalSite : IDisposable
+	{
+		private readonly HttpListener listener = new HttpListener();
+		private readonly System.Collections.Generic.Dictionary<string, string[]> pages;
+		public readonly string Root;
+
+		public LocalSite(System.Collections.Generic.Dictionary<string, string[]> pages)
+		{
+			this.pages = pages;
+			int port = 0;
+			for (int attempt = 0; ; attempt++)
+			{
+				port = new Random().Next(20000, 60000);
+				listener.Prefixes.Clear();
+				listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+				try { listener.Start(); break; }
+				catch (HttpListenerException) { if (attempt > 20) throw; }
+			}
+			Root = "http://127.0.0.1:" + port + "/";
+			new Thread(Serve) { IsBackground = true }.Start();
+		}
+
+		private void Serve()
+		{
+			while (listener.IsListening)
+			{
+				HttpListenerContext context;
+				try { context = listener.GetContext(); }
+				catch (Exception) { return; }
+				string[] page;
+				if (pages.TryGetValue(context.Request.Url.AbsolutePath, out page))
+				{
+					byte[] body = Encoding.UTF8.GetBytes(page[1]);
+					context.Response.ContentType = page[0];
+					context.Response.ContentLength64 = body.Length;
+					context.Response.OutputStream.Write(body, 0, body.Length);
+				}
+				else
+				{
+					context.Response.StatusCode = 404;
+				}
+				context.Response.Close();
+			}
+		}
+
+		public void Dispose()
+		{
+			listener.Close();
+		}
+	}
+}
