@@ -516,26 +516,33 @@ namespace Velrinia.WebSpider
         public void run()
         {
             this.reset();
-            while(!isDone)
+            try
             {
-                if(projectContext.currentState != 1)
+                while(!isDone)
                 {
-                    currentBytes = 0;
-                    totalBytes = -1;
-                    JobType job = projectContext.suspendedDownloadJobs.dequeue();
-                    if(job != null)
+                    if(projectContext.currentState != 1)
                     {
-                        currentJob = job;
-                        downloadFilePath = ((RetryJob)job).savePath;
-                        this.downloadFile(currentJob, this.downloadFilePath);
-                    }
-                    else
-                    {
-                        currentJob = projectContext.pendingDownloadJobQueue.dequeue();
-                        downloadFilePath = null;
-                        this.handleJob();
+                        currentBytes = 0;
+                        totalBytes = -1;
+                        JobType job = projectContext.suspendedDownloadJobs.dequeue();
+                        if(job != null)
+                        {
+                            currentJob = job;
+                            downloadFilePath = ((RetryJob)job).savePath;
+                            this.downloadFile(currentJob, this.downloadFilePath);
+                        }
+                        else
+                        {
+                            currentJob = projectContext.pendingDownloadJobQueue.dequeue();
+                            downloadFilePath = null;
+                            this.handleJob();
+                        }
                     }
                 }
+            }
+            catch(ThreadInterruptedException)
+            {
+                // The controller wakes a sleeping worker before aborting it on suspend.
             }
         }
 

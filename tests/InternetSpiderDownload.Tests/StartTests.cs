@@ -72,7 +72,7 @@ namespace InternetSpiderDownload.Tests
 			app.Dispose();
 
 			MainForm again = new MainForm();
-			AboutForm.close();
+			TestSupport.CloseSplash();
 			try
 			{
 				ApplicationContext loaded = again.getApplicationContext();
