@@ -72,7 +72,7 @@ namespace InternetSpiderDownload.Tests
 			app.Dispose();
 
 			MainForm again = new MainForm();
-			TestSupport.CloseSplash();
+			AboutForm.close();
 			try
 			{
 				ApplicationContext loaded = again.getApplicationContext();

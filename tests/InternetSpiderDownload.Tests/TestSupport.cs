@@ -24,21 +24,10 @@ namespace InternetSpiderDownload.Tests
 			Directory.CreateDirectory(dir);
 			Environment.CurrentDirectory = dir;
 			MainForm app = new MainForm();
-			CloseSplash();
+			AboutForm.close();
 			app.Show();
 			Application.DoEvents();
 			return app;
-		}
-
-		/// <summary>
-		/// The constructor shows the splash on a thread of its own, which vR closes later; it is
-		/// let come up fully before it is closed, as it is when the program starts.
-		/// </summary>
-		public static void CloseSplash()
-		{
-			WaitFor(() => AboutForm.splashAboutForm != null && AboutForm.splashAboutForm.Visible, 10);
-			Thread.Sleep(300);
-			AboutForm.close();
 		}
 
 		/// <summary>

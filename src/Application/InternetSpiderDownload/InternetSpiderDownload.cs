@@ -819,6 +819,16 @@ namespace Velrinia.Application.InternetSpiderDownload
 			statisticsPanel=new StatisticsPanel(this);
 			tabPageStatistics.Controls.Add(statisticsPanel);
 			addContextMenuToTreeview();
+			this.Load+=new EventHandler(OnLoad);
+		}
+
+		/// <summary>
+		/// Mono scales the window to its font when it is first shown, so the saved position and
+		/// size are applied again afterwards; otherwise the window grows at each start.
+		/// </summary>
+		private void OnLoad(object sender, EventArgs e) {
+			this.Location=applicationContext.windowPosition;
+			this.Size=applicationContext.windowSize;
 		}
 
 		/// <summary> Clean up any resources being used. </summary>

@@ -24,6 +24,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
 
         private InternetSpiderDownload mainApp;
 
+        private static bool isExiting = false;
+
         public FileActions(InternetSpiderDownload mainApp)
         {
             this.mainApp = mainApp;
@@ -702,6 +704,12 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         /// </summary>
         public static void handleCommandExit(InternetSpiderDownload mainApp)
         {
+            // Under Mono, Application.Exit below closes the window, whose Closing handler comes
+            // back here.
+            if (isExiting)
+                return;
+            isExiting = true;
+
             ApplicationContext applicationContext = mainApp.getApplicationContext();
 
             ProjectContext projectContext = mainApp.getProjectContext();

@@ -11,7 +11,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Model
 		{
 			recentProjectHistory = new ArrayList(RECENT_PROJECT_HISTORY_SIZE);
 			windowPosition = new Point(100, 100);
-			windowSize = new Size(800, 600);
+			windowSize = new Size(960, 640);
 			windowState = FormWindowState.Normal;
 			viewOptions = new ViewOptions();
 			generalOptions = new GeneralOptions();

@@ -67,18 +67,26 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
 			AboutForm.splashAboutFormThread.Start();
 		}
 
+		/// <summary>
+		/// The splash belongs to its own thread: it is closed there, once it is up, and the thread's
+		/// message loop then ends by itself. Closing or aborting it from this thread breaks Mono's
+		/// window driver.
+		/// </summary>
 		public static void close() {
-			if (AboutForm.splashAboutForm != null) {
-				AboutForm.splashAboutForm.Close();
-				AboutForm.splashAboutForm.Dispose();
-				// Cleared so the next show builds a new form instead of reusing a disposed one.
-				AboutForm.splashAboutForm = null;
+			Thread splashThread = AboutForm.splashAboutFormThread;
+			if (splashThread == null) {
+				return;
 			}
-			if (AboutForm.splashAboutFormThread != null &&
-				AboutForm.splashAboutFormThread.IsAlive) {
-				AboutForm.splashAboutFormThread.Abort();
-				AboutForm.splashAboutFormThread = null;
+			while (splashThread.IsAlive && (AboutForm.splashAboutForm == null || !AboutForm.splashAboutForm.IsHandleCreated)) {
+				Thread.Sleep(10);
 			}
+			if (splashThread.IsAlive) {
+				AboutForm.splashAboutForm.BeginInvoke(new MethodInvoker(AboutForm.splashAboutForm.Close));
+				splashThread.Join();
+			}
+			// Cleared so the next show builds a new form instead of reusing a disposed one.
+			AboutForm.splashAboutForm = null;
+			AboutForm.splashAboutFormThread = null;
 		}
 
 		private void AboutForm_Click(object sender, System.EventArgs e) {
