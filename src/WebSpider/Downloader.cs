@@ -63,41 +63,35 @@ namespace Velrinia.WebSpider
         
         protected void loadWebAuthentication()
         {
-            if(projectContext.webAuthentication != null)
+            this.webCredential = createNetworkCredential(projectContext.webAuthentication);
+        }
+
+        public static NetworkCredential createNetworkCredential(Authentication authentication)
+        {
+            if(authentication != null)
             {
-                if(this.webCredential == null)
-                {
-                    this.webCredential = new NetworkCredential(projectContext.webAuthentication.getName(), projectContext.webAuthentication.getPassword());
-                }
-                else
-                {
-                    this.webCredential.UserName = projectContext.webAuthentication.getName();
-                    this.webCredential.Password = projectContext.webAuthentication.getPassword();
-                }
+                return new NetworkCredential(authentication.getName(), authentication.getPassword());
             }
-            else
-            {
-                this.webCredential = null;
-            }
+            return null;
         }
 
         protected void loadProxyServer()
         {
-            if(mainApp.getWebSpiderContext().getProxyServerContext().isEnabled())
+            this.webProxy = createWebProxy(mainApp.getWebSpiderContext().getProxyServerContext());
+        }
+
+        /// <summary>
+        /// The proxy the requests go through, or null for a direct connection.
+        /// </summary>
+        public static WebProxy createWebProxy(IProxyServerContext proxyServerContext)
+        {
+            if(proxyServerContext.isEnabled())
             {
-                this.webProxy = new WebProxy(mainApp.getWebSpiderContext().getProxyServerContext().getAddress(), 
-                    mainApp.getWebSpiderContext().getProxyServerContext().getPort());
-                if(mainApp.getWebSpiderContext().getProxyServerContext().getAuthentication() != null)
-                {
-                    this.webProxy.Credentials = new NetworkCredential(
-                        mainApp.getWebSpiderContext().getProxyServerContext().getAuthentication().getName(),
-                        mainApp.getWebSpiderContext().getProxyServerContext().getAuthentication().getPassword());
-                }
+                WebProxy webProxy = new WebProxy(proxyServerContext.getAddress(), proxyServerContext.getPort());
+                webProxy.Credentials = createNetworkCredential(proxyServerContext.getAuthentication());
+                return webProxy;
             }
-            else
-            {
-                this.webProxy = null;
-            }
+            return null;
         }
 
         /// <summary>

@@ -93,45 +93,6 @@ namespace Velrinia.WebSpider
             updateRuntimeContexts();
         }
 
-        protected void loadWebAuthentication()
-        {
-            if(projectContext.webAuthentication != null)
-            {
-                if(this.webCredential == null)
-                {
-                    this.webCredential = new NetworkCredential(projectContext.webAuthentication.getName(), projectContext.webAuthentication.getPassword());
-                }
-                else
-                {
-                    this.webCredential.UserName = projectContext.webAuthentication.getName();
-                    this.webCredential.Password = projectContext.webAuthentication.getPassword();
-                }
-            }
-            else
-            {
-                this.webCredential = null;
-            }
-        }
-
-        protected void loadProxyServer()
-        {
-            if(mainApp.getWebSpiderContext().getProxyServerContext().isEnabled())
-            {
-                this.webProxy = new WebProxy(mainApp.getWebSpiderContext().getProxyServerContext().getAddress(),
-                    mainApp.getWebSpiderContext().getProxyServerContext().getPort());
-                if(mainApp.getWebSpiderContext().getProxyServerContext().getAuthentication() != null)
-                {
-                    this.webProxy.Credentials = new NetworkCredential(
-                        mainApp.getWebSpiderContext().getProxyServerContext().getAuthentication().getName(),
-                        mainApp.getWebSpiderContext().getProxyServerContext().getAuthentication().getPassword());
-                }
-            }
-            else
-            {
-                this.webProxy = null;
-            }
-        }
-
         /// <summary>
         /// The project's custom cookies go into the shared container, where a cookie without a
         /// usable domain is skipped.
@@ -174,8 +135,8 @@ namespace Velrinia.WebSpider
                 loadCustomCookies(projectContext.preferences.getCookiePreference());
             }
 
-            loadWebAuthentication();
-            loadProxyServer();
+            webCredential = Downloader.createNetworkCredential(projectContext.webAuthentication);
+            webProxy = Downloader.createWebProxy(mainApp.getWebSpiderContext().getProxyServerContext());
         }
 
         public void updateRuntimeContextsSafe()
