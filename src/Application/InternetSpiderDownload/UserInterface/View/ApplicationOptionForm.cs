@@ -389,6 +389,11 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 						= new Authentication(this.textBoxProxyServerUserName.Text, 
 						this.textBoxProxyServerPassword.Text, null);
 				}
+				else
+				{
+					// An emptied user name means the proxy needs none: the old credentials go.
+					proxyServerOptions.authentication = null;
+				}
 			}
 
 			// All proxy checks run first, then at most one warning is shown.
@@ -514,6 +519,11 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			// Replaces the live context with the snapshot from construction. This also undoes
 			// values written by earlier OK attempts that failed validation.
 			this.mainApp.setApplicationContext(this.applicationContextSaved);
+			// The views and the statistics updater still hold what those attempts set (the Recent
+			// Projects item, the replaced memory options), so they are refreshed as OK does.
+			this.mainApp.updateContexts(this.mainApp.getProjectContext(), 
+										this.mainApp.getParsingController(), 
+										this.mainApp.getDownloadController());
 			this.DialogResult = DialogResult.Cancel;
 		}
 
