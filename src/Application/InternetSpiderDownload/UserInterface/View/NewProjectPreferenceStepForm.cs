@@ -360,6 +360,10 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
      if(!Directory.Exists(dir)){
        Directory.CreateDirectory(dir);
      }
+     // A temporary directory kept the same as the save directory moves with it.
+     if(savePref.tmpDirectory.Equals(savePref.saveDirectory)){
+       savePref.tmpDirectory = dir;
+     }
      savePref.saveDirectory = dir;
      return true;
     }catch(Exception){

@@ -194,6 +194,11 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 				projectContext.webAuthentication = new Authentication(
 					textBoxLoginName.Text, textBoxPassword.Text, "");
 			}
+			else
+			{
+				// a blank user name removes the login, as it does in the wizard
+				projectContext.webAuthentication = null;
+			}
 
 			return true;
 		}
