@@ -68,6 +68,17 @@ namespace Velrinia.Utility.Security
 
 
 
+    // The IV takes the key's first bytes, one block long: a key longer than the block, such as
+    // a 24-byte Rijndael key, is not a valid IV.
+    private byte[] getLegalIV(byte[] key)
+    {
+      byte[] iv = new byte[mobjCryptoService.BlockSize / 8];
+      Array.Copy(key, iv, Math.Min(key.Length, iv.Length));
+      return iv;
+    }//end getLegalIV
+
+
+
     public string encrypt(string Source, string Key) 
     {
       byte[] bytIn = System.Text.ASCIIEncoding.ASCII.GetBytes(Source);
@@ -76,7 +87,7 @@ namespace Velrinia.Utility.Security
       byte[] bytKey = getLegalKey(Key);
 
       mobjCryptoService.Key = bytKey;
-      mobjCryptoService.IV = bytKey;
+      mobjCryptoService.IV = getLegalIV(bytKey);
       ICryptoTransform encrypto = mobjCryptoService.CreateEncryptor();
 
       CryptoStream cs = new CryptoStream(ms, encrypto, CryptoStreamMode.Write);
@@ -100,7 +111,7 @@ namespace Velrinia.Utility.Security
       byte[] bytKey = getLegalKey(Key);
 
       mobjCryptoService.Key = bytKey;
-      mobjCryptoService.IV = bytKey;
+      mobjCryptoService.IV = getLegalIV(bytKey);
       ICryptoTransform encrypto = mobjCryptoService.CreateDecryptor();
 
       CryptoStream cs = new CryptoStream(ms, encrypto, CryptoStreamMode.Read);
