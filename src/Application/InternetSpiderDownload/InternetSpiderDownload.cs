@@ -1128,6 +1128,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 		protected void editJobFromLinkStructure(JobType job) {
 			JobType parentMainJob=projectContext.mainJobAdapter.getParentMainJob(job);
 			projectContext.mainJobAdapter.removeParsedLink(job.treeNode.Text, parentMainJob);
+			projectContext.mainJobAdapter.removeParsedLink(job.url, parentMainJob);
 			projectContext.mainJobAdapter.addParsedLink(job.url, parentMainJob);
 			job.treeNode.Text=job.url;
 		}
