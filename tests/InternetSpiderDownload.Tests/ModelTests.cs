@@ -51,7 +51,8 @@ namespace InternetSpiderDownload.Tests
 		{
 			string path = TempFile();
 			File.WriteAllText(path, "just some text, not a project");
-			Assert.ThrowsAny<Exception>(() => Serialization.deserialize(path, "001", "2.3", false, true));
+			Assert.Equal(Serialization.MSG_NOT_APPLICATION_FILE,
+				Assert.Throws<IOException>(() => Serialization.deserialize(path, "001", "2.3", false, true)).Message);
 
 			Serialization.serialize(path, new ArrayList(), "002", "2.3");
 			Assert.Throws<IOException>(() => Serialization.deserialize(path, "001", "2.3", false, true));

@@ -403,6 +403,10 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
 
                 cc.isModified = false;
                 cc.saveFilePath = path;
+                // No engine runs yet; the flags saved with a completed project would end the next
+                // run at the first statistics tick, before any retried job is fetched.
+                cc.parsingStatus = false;
+                cc.downloadStatus = false;
 
                 // auto-run when project opened setting
                 if (this.mainApp.getApplicationContext().generalOptions.autoRunOpenedProject)
@@ -582,6 +586,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
             ApplicationContext applicationContext = mainApp.getApplicationContext();
 
             string bakPath = null;
+            bool shouldResumeAfterSaving = false;
 
             try
             {
@@ -593,8 +598,6 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
                     bakPath = Downloader.getUniqueFileNameUniversal(path);
                     System.IO.File.Move(path, bakPath);
                 }
-
-                bool shouldResumeAfterSaving = false;
 
                 if (projectContext.isRunning())
                 {
@@ -669,6 +672,17 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
                         mainApp,
                         MSG_ERROR_SAVE + "\n\n" + ex.Message + ex.StackTrace,
                         "Internet Spider Download");
+
+                // The project goes on as it was before the save: readable credentials, and
+                // running again if it was paused for the save.
+                FileActions.decryptCurrentContextAuthenticationData(projectContext);
+                if (shouldResumeAfterSaving)
+                {
+                    projectContext.currentState = 2;
+                    mainApp.updateContexts(projectContext,
+                                            parsingController,
+                                            mainApp.getDownloadController());
+                }
 
                 return false;
             }

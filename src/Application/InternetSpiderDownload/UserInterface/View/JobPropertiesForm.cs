@@ -266,7 +266,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			// 
 			this.labelURL.Location = new System.Drawing.Point(48, 20);
 			this.labelURL.Name = "labelURL";
-			this.labelURL.Size = new System.Drawing.Size(40, 12);
+			this.labelURL.Size = new System.Drawing.Size(40, 16);
 			this.labelURL.TabIndex = 0;
 			this.labelURL.Text = "URL";
 			// 

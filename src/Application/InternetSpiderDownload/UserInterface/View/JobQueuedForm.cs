@@ -25,6 +25,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 		public const int FAILED_TAB_PAGE_INDEX = 2;
 
 		public const int LISTVIEW_URL_COLUMN_INDEX = 1;
+		public const int LISTVIEW_DESCRIPTION_COLUMN_INDEX = 3;
 
 		public const int DELETE_SELECTED = 0;
 		public const int DELETE_ALL = 1;
@@ -287,17 +288,19 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             this.toolbar.Dock = System.Windows.Forms.DockStyle.None;
             this.toolbar.DropDownArrows = true;
             this.toolbar.ImageList = this.imageList;
-            this.toolbar.Location = new System.Drawing.Point(258, 6);
+            this.toolbar.Location = new System.Drawing.Point(8, 6);
             this.toolbar.Name = "toolbar";
             this.toolbar.ShowToolTips = true;
-            this.toolbar.Size = new System.Drawing.Size(243, 23);
+            this.toolbar.Size = new System.Drawing.Size(660, 23);
             this.toolbar.TabIndex = 4;
+            this.toolbar.TextAlign = System.Windows.Forms.ToolBarTextAlign.Right;
             this.toolbar.Wrappable = false;
             this.toolbar.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolbar_ButtonClick);
             // 
             // toolBarButtonBrowse
             // 
             this.toolBarButtonBrowse.ImageIndex = 3;
+            this.toolBarButtonBrowse.Text = "Browse";
             this.toolBarButtonBrowse.ToolTipText = "Browse URL";
             // 
             // toolBarButtonSep
@@ -307,6 +310,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             // toolBarButtonCopy
             // 
             this.toolBarButtonCopy.ImageIndex = 4;
+            this.toolBarButtonCopy.Text = "Copy";
             this.toolBarButtonCopy.ToolTipText = "Copy URL(s) to clipboard";
             // 
             // toolBarButtonSep1
@@ -316,6 +320,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             // toolBarButtonEdit
             // 
             this.toolBarButtonEdit.ImageIndex = 5;
+            this.toolBarButtonEdit.Text = "Edit";
             this.toolBarButtonEdit.ToolTipText = "Edit selected job";
             // 
             // toolBarButtonSep1a
@@ -325,11 +330,13 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             // toolBarButtonDelete
             // 
             this.toolBarButtonDelete.ImageIndex = 6;
+            this.toolBarButtonDelete.Text = "Delete";
             this.toolBarButtonDelete.ToolTipText = "Delete selected job(s)";
             // 
             // toolBarButtonDeleteAll
             // 
             this.toolBarButtonDeleteAll.ImageIndex = 7;
+            this.toolBarButtonDeleteAll.Text = "Delete All";
             this.toolBarButtonDeleteAll.ToolTipText = "Delete all jobs";
             // 
             // toolBarButtonSep2
@@ -339,11 +346,13 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             // toolBarButtonRetry
             // 
             this.toolBarButtonRetry.ImageIndex = 8;
+            this.toolBarButtonRetry.Text = "Retry";
             this.toolBarButtonRetry.ToolTipText = "Retry selected job(s)";
             // 
             // toolBarButtonRetryAll
             // 
             this.toolBarButtonRetryAll.ImageIndex = 9;
+            this.toolBarButtonRetryAll.Text = "Retry All";
             this.toolBarButtonRetryAll.ToolTipText = "Retry all jobs";
             // 
             // toolBarButtonSep2a
@@ -353,6 +362,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             // toolBarButtonRefresh
             // 
             this.toolBarButtonRefresh.ImageIndex = 10;
+            this.toolBarButtonRefresh.Text = "Refresh";
             this.toolBarButtonRefresh.ToolTipText = "Refresh selected content";
             // 
             // toolBarButtonSep3
@@ -362,6 +372,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
             // toolBarButtonProperties
             // 
             this.toolBarButtonProperties.ImageIndex = 11;
+            this.toolBarButtonProperties.Text = "Properties";
             this.toolBarButtonProperties.ToolTipText = "View properties of selected job";
             // 
             // buttonOK
@@ -569,8 +580,6 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			// Reloads the visible tab on every switch, so each list reflects its queue at the time
 			// it is shown.
 			refresh();
-			
-			onListViewSelectedIndexChanged(null, null);
 		}
 	
 		/**
@@ -596,6 +605,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 				listViewFailed.Items.Clear();
 				loadFailedData();
 			}
+			// The reloaded list has no selection, so the toolbar states are set again.
+			onListViewSelectedIndexChanged(null, null);
 		}
 
 		private ListView getSelectedListView()
@@ -832,8 +843,10 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 				// A form shown with ShowDialog is not disposed when it closes.
 				dialog.Dispose();
 			
-				// The dialog may have changed the job's URL, so the cell is updated from the job.
+				// The dialog may have changed the job's URL and description, so the cells are
+				// updated from the job.
 				getSelectedListView().SelectedItems[0].SubItems[LISTVIEW_URL_COLUMN_INDEX].Text = selectedJob.url;
+				getSelectedListView().SelectedItems[0].SubItems[LISTVIEW_DESCRIPTION_COLUMN_INDEX].Text = selectedJob.description;
 
 				mainApp.delegateEditJob(selectedJob);
 			}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using Velrinia.Utility.Data;
+using Velrinia.WebSpider;
+using Velrinia.Application.InternetSpiderDownload.UserInterface.View;
+using MainForm = Velrinia.Application.InternetSpiderDownload.InternetSpiderDownload;
+
+namespace InternetSpiderDownload.Tests
+{
+	public class ProjectFileTests
+	{
+		/// <summary>
+		/// The tree node by node, each with the status of its job's queue (so a node and the job in
+		/// the queue must be one object), then every queue, the statistics and a few settings.
+		/// </summary>
+		private static string Snapshot(MainForm app, ProjectContext project)
+		{
+			StringBuilder s = new StringBuilder();
+			foreach (TreeNode node in app.getLinkStructureTree().Nodes)
+				Describe(node, "", s);
+			foreach (JobQueue queue in new JobQueue[] {
+				project.pendingParsingJobQueue, project.completedParsingJobs, project.failedParsingJobs, project.suspendedParsingJobs,
+				project.pendingDownloadJobQueue, project.completedDownloadJobs, project.failedDownloadJobs, project.suspendedDownloadJobs })
+			{
+				s.Append(queue.jobType).Append('/').Append(queue.jobStatus).Append(':');
+				foreach (JobType job in queue)
+					s.Append(' ').Append(job.url);
+				s.Append('\n');
+			}
+			s.Append(project.getStatisticsOverallParsedSizeByte()).Append(' ').Append(project.getStatisticsOverallDownloadedSizeByte()).Append('\n');
+			s.Append(project.parsingConstrains.depth).Append(' ').Append(project.preferences.savePreference.saveDirectory);
+			return s.ToString();
+		}
+
+		private static void Describe(TreeNode node, string indent, StringBuilder s)
+		{
+			JobType job = (JobType)node.Tag;
+			s.Append(indent).Append(node.Text).Append(' ').Append(job.queue == null ? -1 : job.queue.jobStatus)
+				.Append(job.treeNode == node ? "" : " (node lost)").Append('\n');
+			foreach (TreeNode child in node.Nodes)
+				Describe(child, indent + "  ", s);
+		}
+
+		[Fact]
+		public void APausedProjectIsSavedClosedReopenedFromRecentProjectsAndRunResumesIt()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"a.html\">A</a> <a href=\"missing.html\">M</a> <a href=\"files/x.zip\">X</a>" } },
+				{ "/a.html", new[] { "text/html", "<a href=\"files/y.zip\">Y</a>" } },
+				{ "/files/x.zip", new[] { "application/zip", "xx" } },
+				{ "/files/y.zip", new[] { "application/zip", "yyy" } },
+				{ "/files/z.zip", new[] { "application/zip", "z" } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					string path = Path.Combine(Environment.CurrentDirectory, "site.isd");
+					ProjectContext project = new ProjectContext();
+					project.mainJobAdapter.add(new Job(0, site.Root, null, null));
+					project.parsingConstrains.depth = 2;
+					project.downloadConstrains.addFileTypeSizeConstrain("Archive", new[] { "zip" }, new SizeRange());
+					project.preferences.savePreference.saveDirectory = Path.Combine(Environment.CurrentDirectory, "Downloads");
+					project.currentState = ProjectContext.RUNNING;
+					app.updateContexts(project, null, null);
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+
+					// Paused with a job still to do: the broken page is back and retried.
+					MenuBarView menu = app.getMenuBarView();
+					menu.menuItemPause.PerformClick();
+					pages["/missing.html"] = new[] { "text/html", "<a href=\"files/z.zip\">Z</a>" };
+					RetryJob.retry(project.failedParsingJobs.peek(), null, project.pendingParsingJobQueue, project);
+					string before = Snapshot(app, project);
+
+					project.saveFilePath = path;
+					menu.menuItemSaveProject.PerformClick();
+					Assert.False(project.isModified);
+					menu.menuItemCloseProject.PerformClick();
+					Assert.Null(app.getProjectContext());
+					Assert.Empty(app.getLinkStructureTree().Nodes);
+
+					menu.menuItemProjectPath1.PerformClick();
+					ProjectContext reopened = app.getProjectContext();
+					Assert.NotSame(project, reopened);
+					Assert.Equal(path, reopened.saveFilePath);
+					Assert.Equal(before, Snapshot(app, reopened));
+
+					menu.menuItemRun.PerformClick();
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => reopened.parsingStatus && reopened.downloadStatus, 60));
+					TreeNode root = app.getLinkStructureTree().Nodes[0];
+					Assert.Equal(3, root.Nodes.Count);
+					TreeNode missing = root.Nodes[1];
+					Assert.Same(reopened.completedParsingJobs, ((JobType)missing.Tag).queue);
+					Assert.Equal(site.Root + "files/z.zip", missing.Nodes[0].Text);
+					Assert.Equal(3, reopened.completedDownloadJobs.count());
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void AProtectedProjectOpensWithItsPassword()
+		{
+			// As read from a saved project, whose credentials are stored encrypted.
+			Authentication authentication = new Authentication("", "s3cret", "the usual");
+			authentication.encrypt();
+			ProjectAuthenticationForm form = new ProjectAuthenticationForm(authentication);
+			try
+			{
+				BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+				Assert.Equal("the usual", ((TextBox)typeof(ProjectAuthenticationForm).GetField("textBoxPasswordHint", flags).GetValue(form)).Text);
+				((TextBox)typeof(ProjectAuthenticationForm).GetField("textBoxPassword", flags).GetValue(form)).Text = " s3cret ";
+				typeof(ProjectAuthenticationForm).GetMethod("buttonOK_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+	}
+}
