@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Velrinia.WebSpider;
@@ -16,11 +15,6 @@ namespace InternetSpiderDownload.Tests
 	/// </summary>
 	public class OptionsTests
 	{
-		private static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		[Fact]
 		public void ValidEntriesOnEachTabReachWhatTheProgramReads()
 		{
@@ -29,14 +23,14 @@ namespace InternetSpiderDownload.Tests
 			try
 			{
 				dlg.selectProxyServerTabPage();
-				Field<CheckBox>(dlg, "checkBoxAutoSaveProject").Checked = true;
-				Field<TextBox>(dlg, "textBoxAutoSaveProjectMinutes").Text = "5";
-				Field<CheckBox>(dlg, "checkBoxProxyServerEnabled").Checked = true;
-				Field<TextBox>(dlg, "textBoxProxyServerAddress").Text = " 127.0.0.1 ";
-				Field<TextBox>(dlg, "textBoxProxyServerPort").Text = "8171";
-				Field<TextBox>(dlg, "textBoxProxyServerUserName").Text = "u7";
-				Field<TextBox>(dlg, "textBoxProxyServerPassword").Text = "p7";
-				Field<TextBox>(dlg, "textBoxFreeMemoryLimit").Text = "20";
+				TestSupport.Field<CheckBox>(dlg, "checkBoxAutoSaveProject").Checked = true;
+				TestSupport.Field<TextBox>(dlg, "textBoxAutoSaveProjectMinutes").Text = "5";
+				TestSupport.Field<CheckBox>(dlg, "checkBoxProxyServerEnabled").Checked = true;
+				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerAddress").Text = " 127.0.0.1 ";
+				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerPort").Text = "8171";
+				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerUserName").Text = "u7";
+				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerPassword").Text = "p7";
+				TestSupport.Field<TextBox>(dlg, "textBoxFreeMemoryLimit").Text = "20";
 
 				Assert.True(dlg.setGeneralOptions(app));
 				Assert.True(dlg.setProxyServerOptions(app));
@@ -53,7 +47,7 @@ namespace InternetSpiderDownload.Tests
 				Assert.Equal(20UL * 1048576, app.getApplicationContext().memoryOptions.freeDiskSpaceLimitBytes);
 
 				// An emptied user name means the proxy needs none: the old credentials must go.
-				Field<TextBox>(dlg, "textBoxProxyServerUserName").Text = "";
+				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerUserName").Text = "";
 				Assert.True(dlg.setProxyServerOptions(app));
 				Assert.Null(app.getWebSpiderContext().getProxyServerContext().getAuthentication());
 			}
@@ -74,27 +68,25 @@ namespace InternetSpiderDownload.Tests
 			{
 				string saveDirectory = app.getApplicationContext().preferences.savePreference.saveDirectory;
 
-				Field<CheckBox>(dlg, "checkBoxAutoRunOpenedProject").Checked = true;
-				Field<CheckBox>(dlg, "checkBoxAutoExitOnCompletion").Checked = true;
-				Field<CheckBox>(dlg, "checkBoxAutoSaveProject").Checked = true;
-				Field<TextBox>(dlg, "textBoxAutoSaveProjectMinutes").Text = "3";
-				Field<CheckBox>(dlg, "checkBoxRecentProjectHistoryEnabled").Checked = false;
-				Field<TextBox>(dlg, "textBoxFavoriteURLs").Text = "http://127.0.0.1:8170/";
-				Field<ListView>(dlg, "listViewFavoriteFileTypeAndSize").Items.RemoveAt(0);
-				Field<CheckBox>(dlg, "checkBoxProxyServerEnabled").Checked = true;
-				Field<TextBox>(dlg, "textBoxProxyServerAddress").Text = "127.0.0.1";
-				Field<TextBox>(dlg, "textBoxProxyServerPort").Text = "8171";
-				Field<TextBox>(dlg, "textBoxFreeMemoryLimit").Text = "900000";
-				Field<TextBox>(Field<NewProjectPreferenceStepForm>(dlg, "projectConfiguration"), "textBoxSaveDirectory").Text
+				TestSupport.Field<CheckBox>(dlg, "checkBoxAutoRunOpenedProject").Checked = true;
+				TestSupport.Field<CheckBox>(dlg, "checkBoxAutoExitOnCompletion").Checked = true;
+				TestSupport.Field<CheckBox>(dlg, "checkBoxAutoSaveProject").Checked = true;
+				TestSupport.Field<TextBox>(dlg, "textBoxAutoSaveProjectMinutes").Text = "3";
+				TestSupport.Field<CheckBox>(dlg, "checkBoxRecentProjectHistoryEnabled").Checked = false;
+				TestSupport.Field<TextBox>(dlg, "textBoxFavoriteURLs").Text = "http://127.0.0.1:8170/";
+				TestSupport.Field<ListView>(dlg, "listViewFavoriteFileTypeAndSize").Items.RemoveAt(0);
+				TestSupport.Field<CheckBox>(dlg, "checkBoxProxyServerEnabled").Checked = true;
+				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerAddress").Text = "127.0.0.1";
+				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerPort").Text = "8171";
+				TestSupport.Field<TextBox>(dlg, "textBoxFreeMemoryLimit").Text = "900000";
+				TestSupport.Field<TextBox>(TestSupport.Field<NewProjectPreferenceStepForm>(dlg, "projectConfiguration"), "textBoxSaveDirectory").Text
 					= Path.Combine(Environment.CurrentDirectory, "Changed");
-				typeof(ApplicationOptionForm).GetMethod("buttonClearRecentProjectHistory_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(dlg, new object[] { null, EventArgs.Empty });
+				TestSupport.Invoke(dlg, "buttonClearRecentProjectHistory_Click");
 				// Everything an OK attempt can write before a later check stops it.
 				Assert.True(dlg.setApplicationOptions(app));
 				Assert.False(app.getMenuBarView().menuItemRecentProjects.Enabled);
 
-				typeof(ApplicationOptionForm).GetMethod("buttonCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(dlg, new object[] { null, EventArgs.Empty });
+				TestSupport.Invoke(dlg, "buttonCancel_Click");
 
 				ApplicationContext after = app.getApplicationContext();
 				Assert.False(after.generalOptions.autoRunOpenedProject);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -119,10 +118,9 @@ namespace InternetSpiderDownload.Tests
 			ProjectAuthenticationForm form = new ProjectAuthenticationForm(authentication);
 			try
 			{
-				BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-				Assert.Equal("the usual", ((TextBox)typeof(ProjectAuthenticationForm).GetField("textBoxPasswordHint", flags).GetValue(form)).Text);
-				((TextBox)typeof(ProjectAuthenticationForm).GetField("textBoxPassword", flags).GetValue(form)).Text = " s3cret ";
-				typeof(ProjectAuthenticationForm).GetMethod("buttonOK_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+				Assert.Equal("the usual", TestSupport.Field<TextBox>(form, "textBoxPasswordHint").Text);
+				TestSupport.Field<TextBox>(form, "textBoxPassword").Text = " s3cret ";
+				TestSupport.Invoke(form, "buttonOK_Click");
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}
 			finally

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Velrinia.WebSpider;
@@ -107,9 +106,8 @@ namespace InternetSpiderDownload.Tests
 					JobPropertiesForm form = new JobPropertiesForm(JobPropertiesForm.EDIT_MODE, job);
 					try
 					{
-						BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-						((TextBox)typeof(JobPropertiesForm).GetField("textBoxURL", flags).GetValue(form)).Text = site.Root + "found.html";
-						typeof(JobPropertiesForm).GetMethod("buttonOK_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+						TestSupport.Field<TextBox>(form, "textBoxURL").Text = site.Root + "found.html";
+						TestSupport.Invoke(form, "buttonOK_Click");
 					}
 					finally
 					{
@@ -121,8 +119,7 @@ namespace InternetSpiderDownload.Tests
 					Assert.True(project.mainJobAdapter.isParsedLinkExisted(site.Root + "found.html"));
 
 					tree.SelectedNode = missing;
-					typeof(MainForm).GetMethod("onTreeViewRetryClicked", BindingFlags.NonPublic | BindingFlags.Instance)
-						.Invoke(app, new object[] { null, EventArgs.Empty });
+					TestSupport.Invoke(app, "onTreeViewRetryClicked");
 					Assert.Same(project.pendingParsingJobQueue, job.queue);
 
 					app.getMenuBarView().menuItemRun.PerformClick();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -28,6 +29,23 @@ namespace InternetSpiderDownload.Tests
 			app.Show();
 			Application.DoEvents();
 			return app;
+		}
+
+		/// <summary>
+		/// A form's private control, as its own handlers see it.
+		/// </summary>
+		public static T Field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		/// <summary>
+		/// Runs a form's private event handler, as a click on its control does.
+		/// </summary>
+		public static void Invoke(object form, string handler)
+		{
+			form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(form, new object[] { null, EventArgs.Empty });
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Velrinia.WebSpider;
@@ -18,20 +17,9 @@ namespace InternetSpiderDownload.Tests
 	/// </summary>
 	public class WizardTests
 	{
-		private static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
-		private static void Invoke(object form, string handler)
-		{
-			form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(form, new object[] { null, EventArgs.Empty });
-		}
-
 		private static INewProjectStepForm Step(NewProjectCreatorForm frm)
 		{
-			return Field<INewProjectStepForm[]>(frm, "newProjectStepForms")[Field<ushort>(frm, "stepIndex")];
+			return TestSupport.Field<INewProjectStepForm[]>(frm, "newProjectStepForms")[TestSupport.Field<ushort>(frm, "stepIndex")];
 		}
 
 		private static string NewDirectory()
@@ -47,15 +35,15 @@ namespace InternetSpiderDownload.Tests
 			try
 			{
 				string saveDir = NewDirectory();
-				Field<TextBox>(Step(frm), "textBoxSaveDirectory").Text = saveDir;
-				Invoke(frm, "buttonNext_Click");
+				TestSupport.Field<TextBox>(Step(frm), "textBoxSaveDirectory").Text = saveDir;
+				TestSupport.Invoke(frm, "buttonNext_Click");
 				Assert.Equal("New Project Creator - Step 2 of 3", frm.Text);
 
-				Field<TextBox>(Step(frm), "textBoxAddressList").Text = " http://127.0.0.1:8150/one\r\n\r\nwww.example.com ";
-				Invoke(frm, "buttonNext_Click");
+				TestSupport.Field<TextBox>(Step(frm), "textBoxAddressList").Text = " http://127.0.0.1:8150/one\r\n\r\nwww.example.com ";
+				TestSupport.Invoke(frm, "buttonNext_Click");
 				Assert.Equal("New Project Creator - Step 3 of 3", frm.Text);
 
-				ListView fileTypes = Field<ListView>(Step(frm), "listViewFileTypeAndSize");
+				ListView fileTypes = TestSupport.Field<ListView>(Step(frm), "listViewFileTypeAndSize");
 				fileTypes.Items.Add(new ListViewItem(new[] { "Archive", "zip ", "", "10 KB" }));
 				fileTypes.Items.Add(new ListViewItem(new[] { "HTML", "(parsed pages) ", "", "" }));
 				Assert.True(Step(frm).nextButtonActionPerformed());
@@ -95,31 +83,31 @@ namespace InternetSpiderDownload.Tests
 				NewProjectCreatorForm frm = new NewProjectCreatorForm(app);
 				try
 				{
-					Field<RadioButton>(Step(frm), "radioButtonCustom").Checked = true;
-					Invoke(frm, "buttonNext_Click");
+					TestSupport.Field<RadioButton>(Step(frm), "radioButtonCustom").Checked = true;
+					TestSupport.Invoke(frm, "buttonNext_Click");
 					Assert.Equal("New Project Creator - Step 2 of 5", frm.Text);
 
-					Field<TextBox>(Step(frm), "textBoxAddressList").Text = site.Root + "one/\r\n" + site.Root + "two";
-					Invoke(frm, "buttonNext_Click");
-					Invoke(frm, "buttonNext_Click");
+					TestSupport.Field<TextBox>(Step(frm), "textBoxAddressList").Text = site.Root + "one/\r\n" + site.Root + "two";
+					TestSupport.Invoke(frm, "buttonNext_Click");
+					TestSupport.Invoke(frm, "buttonNext_Click");
 					Assert.Equal("New Project Creator - Step 4 of 5", frm.Text);
 
-					ListView fileTypes = Field<ListView>(Step(frm), "listViewFileTypeAndSize");
+					ListView fileTypes = TestSupport.Field<ListView>(Step(frm), "listViewFileTypeAndSize");
 					fileTypes.Items.Add(new ListViewItem(new[] { "Archive", "zip ", "", "10 KB" }));
 					fileTypes.Items.Add(new ListViewItem(new[] { "Document", "txt pdf ", "", "" }));
-					Invoke(frm, "buttonNext_Click");
+					TestSupport.Invoke(frm, "buttonNext_Click");
 					Assert.Equal("New Project Creator - Step 5 of 5", frm.Text);
 
 					string saveDir = NewDirectory();
-					Field<TextBox>(Step(frm), "textBoxSaveDirectory").Text = saveDir;
-					Field<RadioButton>(Step(frm), "radioButtonPreserveDirectoryStructure").Checked = true;
+					TestSupport.Field<TextBox>(Step(frm), "textBoxSaveDirectory").Text = saveDir;
+					TestSupport.Field<RadioButton>(Step(frm), "radioButtonPreserveDirectoryStructure").Checked = true;
 					ProjectContext project = frm.getProjectContext();
 					// The Link tags button's dialog, given the project's collection as the step gives it.
 					LinkTagCollectionForm tags = new LinkTagCollectionForm(project.preferences.parsingPreference.linkTagCollection);
-					Field<TextBox>(tags, "textBoxTag").Text = "FOO";
-					Field<TextBox>(tags, "textBoxAttribute").Text = "data";
-					Invoke(tags, "buttonAdd_Click");
-					Invoke(tags, "buttonOK_Click");
+					TestSupport.Field<TextBox>(tags, "textBoxTag").Text = "FOO";
+					TestSupport.Field<TextBox>(tags, "textBoxAttribute").Text = "data";
+					TestSupport.Invoke(tags, "buttonAdd_Click");
+					TestSupport.Invoke(tags, "buttonOK_Click");
 					tags.Dispose();
 					Assert.True(Step(frm).nextButtonActionPerformed());
 
@@ -177,16 +165,16 @@ namespace InternetSpiderDownload.Tests
 			NewProjectCreatorForm ppf = new NewProjectCreatorForm(app.getProjectContext(), app);
 			try
 			{
-				INewProjectStepForm[] pagesOfProperties = Field<INewProjectStepForm[]>(ppf, "newProjectStepForms");
-				TextBox addresses = Field<TextBox>(pagesOfProperties[0], "textBoxAddressList");
+				INewProjectStepForm[] pagesOfProperties = TestSupport.Field<INewProjectStepForm[]>(ppf, "newProjectStepForms");
+				TextBox addresses = TestSupport.Field<TextBox>(pagesOfProperties[0], "textBoxAddressList");
 				addresses.Text = addresses.Text + "\r\nhttp://127.0.0.1:8150/three";
-				Field<TextBox>(pagesOfProperties[0], "textBoxLoginName").Text = "";
-				Field<ComboBox>(pagesOfProperties[1], "comboBoxExplorationDepth").SelectedIndex = 2;
-				ListView fileTypes = Field<ListView>(pagesOfProperties[2], "listViewFileTypeAndSize");
+				TestSupport.Field<TextBox>(pagesOfProperties[0], "textBoxLoginName").Text = "";
+				TestSupport.Field<ComboBox>(pagesOfProperties[1], "comboBoxExplorationDepth").SelectedIndex = 2;
+				ListView fileTypes = TestSupport.Field<ListView>(pagesOfProperties[2], "listViewFileTypeAndSize");
 				fileTypes.Items.Clear();
 				fileTypes.Items.Add(new ListViewItem(new[] { "Document", "txt ", "", "" }));
 
-				Invoke(ppf, "projectPropertiesOKButtonClicked");
+				TestSupport.Invoke(ppf, "projectPropertiesOKButtonClicked");
 
 				Assert.Equal(DialogResult.OK, ppf.DialogResult);
 				Assert.Equal(new[] { "http://127.0.0.1:8150/one/", "http://127.0.0.1:8150/three/" }, project.mainJobAdapter.getMainJobUrls());
