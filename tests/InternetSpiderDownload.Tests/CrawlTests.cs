@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Velrinia.WebSpider;
+using Velrinia.Application.InternetSpiderDownload.UserInterface.View;
 using MainForm = Velrinia.Application.InternetSpiderDownload.InternetSpiderDownload;
 
 namespace InternetSpiderDownload.Tests
@@ -65,6 +67,85 @@ namespace InternetSpiderDownload.Tests
 					Assert.Equal("yyy", File.ReadAllText(Path.Combine(hostDir, "files", "y.zip")));
 					Assert.True(File.Exists(Path.Combine(hostDir, "index.html")));
 					Assert.False(File.Exists(Path.Combine(hostDir, "logo.gif")));
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void RestartCrawlsTheCurrentStartingAddressAgainAndRestartAllCrawlsEveryOne()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/one/", new[] { "text/html", "<a href=\"1.zip\">1</a>" } },
+				{ "/two/", new[] { "text/html", "<a href=\"2.zip\">2</a>" } },
+				{ "/one/1.zip", new[] { "application/zip", "1" } },
+				{ "/two/2.zip", new[] { "application/zip", "2" } },
+				{ "/one/new.zip", new[] { "application/zip", "n" } },
+				{ "/two/new.zip", new[] { "application/zip", "n" } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					ProjectContext project = TestSupport.Crawl(app, site.Root + "one/", site.Root + "two/");
+					// Both pages gain a link, which only a crawl started over finds.
+					pages["/one/"] = new[] { "text/html", "<a href=\"1.zip\">1</a> <a href=\"new.zip\">N</a>" };
+					pages["/two/"] = new[] { "text/html", "<a href=\"2.zip\">2</a> <a href=\"new.zip\">N</a>" };
+					Func<string[]> tree = () => app.getLinkStructureTree().Nodes.Cast<TreeNode>()
+						.Select(root => root.Text + ":" + string.Concat(root.Nodes.Cast<TreeNode>().Select(node => " " + node.Text.Substring(root.Text.Length)))).ToArray();
+					MenuBarView menu = app.getMenuBarView();
+
+					menu.menuItemRestart.PerformClick();
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+					Assert.Equal(new[] { site.Root + "one/: 1.zip", site.Root + "two/: 2.zip new.zip" }, tree());
+					Assert.Equal(3, project.completedDownloadJobs.count());
+
+					menu.menuItemRestartAll.PerformClick();
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+					Assert.Equal(new[] { site.Root + "one/: 1.zip new.zip", site.Root + "two/: 2.zip new.zip" }, tree());
+					Assert.Equal(4, project.completedDownloadJobs.count());
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void ProjectInfoShowsTheCrawlsJobCountsAndSizes()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"a.html\">A</a> <a href=\"missing.html\">M</a> <a href=\"x.zip\">X</a>".PadRight(512) } },
+				{ "/a.html", new[] { "text/html", "<a href=\"y.zip\">Y</a>".PadRight(512) } },
+				{ "/x.zip", new[] { "application/zip", new string('x', 1024) } },
+				{ "/y.zip", new[] { "application/zip", new string('y', 2048) } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					TestSupport.Crawl(app, site.Root);
+					StatisticsPanel panel = app.getStatisticsPanel();
+					// What the statistics timer shows at each tick, short of its completion message.
+					panel.getUpdater().displayProjectStatistics();
+
+					// Pending, completed, failed and total: pages, then downloads.
+					System.Data.DataTable table = panel.getOverallStatisticsDataTable();
+					Assert.Equal(new object[] { 0, 2, 1, 3, 0, 2, 0, 2 },
+						new[] { 0, 1 }.SelectMany(column => table.Rows.Cast<System.Data.DataRow>().Select(row => row[column])));
+					Assert.Equal(new[] { "1 KB", "3 KB", "4 KB", site.Root },
+						new[] { "labelOverallPageSize", "labelOverallDownloadSize", "labelOverallTotalSize", "labelTaskURL" }
+							.Select(name => TestSupport.Field<Label>(panel, name).Text));
 				}
 				finally
 				{

@@ -1,5 +1,7 @@
 using System;
+using System.Windows.Forms;
 using Xunit;
+using Velrinia.Application.InternetSpiderDownload.UserInterface.Controller;
 using Velrinia.Application.InternetSpiderDownload.UserInterface.View;
 using MainForm = Velrinia.Application.InternetSpiderDownload.InternetSpiderDownload;
 
@@ -28,6 +30,31 @@ namespace InternetSpiderDownload.Tests
 				menu.menuItemToolbar.PerformClick();
 				Assert.True(app.getToolBarView().Visible);
 				Assert.True(menu.menuItemToolbar.Checked);
+			}
+			finally
+			{
+				app.Dispose();
+			}
+		}
+
+		[Fact]
+		public void HelpShowsTheSupportPageInTheBrowserTabAndTellAFriendWritesAMailtoAddress()
+		{
+			MainForm app = TestSupport.CreateMainForm();
+			try
+			{
+				MenuBarView menu = app.getMenuBarView();
+				app.viewProjectInfo();
+				menu.menuItemHelpTopics.PerformClick();
+				Assert.Equal("http://www.vendor.example/support/?pid=001&v=2.3&trial=1", app.getWebBrowser().getURL());
+				Assert.Equal("Browser", TestSupport.Field<TabControl>(app, "tabControl").SelectedTab.Text);
+
+				// The address goes to the system, which opens nothing here; it is the one the handler builds.
+				menu.menuItemTellaFriend.PerformClick();
+				string[] parts = HelpActions.getTellAFriendAddress().Split('?', '&');
+				Assert.Equal(new[] { "mailto:", "subject=" + MainForm.APPLICATION_NAME,
+					"body=Have a look at " + MainForm.APPLICATION_NAME + ": " + AboutForm.HOME_PAGE_URL },
+					Array.ConvertAll(parts, Uri.UnescapeDataString));
 			}
 			finally
 			{

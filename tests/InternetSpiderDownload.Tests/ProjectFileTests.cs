@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 using Velrinia.Utility.Data;
 using Velrinia.WebSpider;
+using Velrinia.Application.InternetSpiderDownload.UserInterface.Controller;
 using Velrinia.Application.InternetSpiderDownload.UserInterface.View;
 using MainForm = Velrinia.Application.InternetSpiderDownload.InternetSpiderDownload;
 
@@ -106,6 +107,75 @@ namespace InternetSpiderDownload.Tests
 					app.updateContexts(null, null, null);
 					app.Dispose();
 				}
+			}
+		}
+
+		[Fact]
+		public void AProjectFileGivenOnTheCommandLineOpensOnTheProjectInfoTab()
+		{
+			MainForm app = TestSupport.CreateMainForm();
+			try
+			{
+				string path = Path.Combine(Environment.CurrentDirectory, "given.isd");
+				string saveDir = Path.Combine(Environment.CurrentDirectory, "Given");
+				ProjectContext saved = new ProjectContext();
+				saved.mainJobAdapter.add(new Job(0, "http://127.0.0.1:8150/one/", null, null));
+				saved.parsingConstrains.depth = 3;
+				saved.preferences.savePreference.saveDirectory = saveDir;
+				Serialization.serialize(path, saved, "001", app.ProductVersion);
+
+				// What Main does with the path it is given, before its trial check.
+				Assert.True(app.getMenuBarView().getFileActions().handleCommandOpenProject(path, false));
+
+				ProjectContext project = app.getProjectContext();
+				Assert.Equal(path, project.saveFilePath);
+				Assert.Equal(new[] { "http://127.0.0.1:8150/one/" }, project.mainJobAdapter.getMainJobUrls());
+				Assert.Equal((short)3, project.parsingConstrains.depth);
+				Assert.Equal(ProjectContext.UNSTARTED, project.currentState);
+				Assert.True(app.getMenuBarView().menuItemRun.Enabled);
+				Assert.Equal(path, app.getApplicationContext().getRecentProject(0));
+				Assert.Equal("Project Info", TestSupport.Field<TabControl>(app, "tabControl").SelectedTab.Text);
+				Assert.Equal(saveDir, app.getWebBrowser().getURL());
+				Assert.True(Directory.Exists(saveDir));
+			}
+			finally
+			{
+				app.updateContexts(null, null, null);
+				app.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SaveAsWritesTheProjectUnderTheNewNameAndMakesItTheOpenProject()
+		{
+			MainForm app = TestSupport.CreateMainForm();
+			try
+			{
+				string oldPath = Path.Combine(Environment.CurrentDirectory, "old.isd");
+				string newPath = Path.Combine(Environment.CurrentDirectory, "new.isd");
+				ProjectContext project = new ProjectContext();
+				project.mainJobAdapter.add(new Job(0, "http://127.0.0.1:8150/one/", null, null));
+				project.parsingConstrains.depth = 3;
+				project.saveFilePath = oldPath;
+				project.isModified = true;
+				app.updateContexts(project, null, null);
+
+				// What Save As does with the name its dialog returns.
+				Assert.True(FileActions.saveProject(newPath, project, app.getParsingController(), app));
+
+				Assert.False(File.Exists(oldPath));
+				ProjectContext written = (ProjectContext)Serialization.deserialize(newPath, "001", app.ProductVersion, false, true);
+				Assert.Equal(new[] { "http://127.0.0.1:8150/one/" }, written.mainJobAdapter.getMainJobUrls());
+				Assert.Equal((short)3, written.parsingConstrains.depth);
+				Assert.Same(project, app.getProjectContext());
+				Assert.Equal(newPath, project.saveFilePath);
+				Assert.False(project.isModified);
+				Assert.Equal(newPath, app.getApplicationContext().getRecentProject(0));
+			}
+			finally
+			{
+				app.updateContexts(null, null, null);
+				app.Dispose();
 			}
 		}
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Velrinia.WebSpider;
@@ -24,25 +24,6 @@ namespace InternetSpiderDownload.Tests
 			};
 		}
 
-		/// <summary>
-		/// Crawls the site to its end and marks the project completed, as the statistics timer does.
-		/// </summary>
-		private static ProjectContext Crawl(MainForm app, LocalSite site)
-		{
-			ProjectContext project = new ProjectContext();
-			project.mainJobAdapter.add(new Job(0, site.Root, null, null));
-			project.parsingConstrains.depth = 2;
-			project.downloadConstrains.addFileTypeSizeConstrain("Archive", new[] { "zip" }, new SizeRange());
-			project.preferences.savePreference.saveDirectory = Path.Combine(Environment.CurrentDirectory, "Downloads");
-			project.currentState = ProjectContext.RUNNING;
-			app.updateContexts(project, null, null);
-			app.getStatisticsPanel().stopUpdates();
-			Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
-			project.currentState = ProjectContext.COMPLETED;
-			app.updateContexts(project, app.getParsingController(), app.getDownloadController());
-			return project;
-		}
-
 		private static bool IsQueued(ProjectContext project, string url)
 		{
 			foreach (JobQueue queue in new JobQueue[] {
@@ -54,6 +35,17 @@ namespace InternetSpiderDownload.Tests
 			return false;
 		}
 
+		/// <summary>
+		/// The addresses that a queue window lists on one of its tabs, the tab opened as a click opens it.
+		/// </summary>
+		private static string[] Listed(JobQueuedForm form, int tab)
+		{
+			TestSupport.Field<TabControl>(form, "tabControlJobQueued").SelectedIndex = tab;
+			ListView list = TestSupport.Field<ListView>(form, new[] { "listViewPending", "listViewComplected", "listViewFailed" }[tab]);
+			return list.Items.Cast<ListViewItem>().Select(item => item.SubItems[JobQueuedForm.LISTVIEW_URL_COLUMN_INDEX].Text)
+				.OrderBy(url => url).ToArray();
+		}
+
 		[Fact]
 		public void DeleteRemovesTheBranchWithItsQueuedJobsAndHistory()
 		{
@@ -62,7 +54,7 @@ namespace InternetSpiderDownload.Tests
 				MainForm app = TestSupport.CreateMainForm();
 				try
 				{
-					ProjectContext project = Crawl(app, site);
+					ProjectContext project = TestSupport.Crawl(app, site.Root);
 					TreeNode root = app.getLinkStructureTree().Nodes[0];
 					TreeNode a = root.Nodes[0];
 					Assert.Equal(site.Root + "a.html", a.Text);
@@ -96,7 +88,7 @@ namespace InternetSpiderDownload.Tests
 				MainForm app = TestSupport.CreateMainForm();
 				try
 				{
-					ProjectContext project = Crawl(app, site);
+					ProjectContext project = TestSupport.Crawl(app, site.Root);
 					TreeView tree = app.getLinkStructureTree();
 					TreeNode missing = tree.Nodes[0].Nodes[1];
 					JobType job = (JobType)missing.Tag;
@@ -128,6 +120,97 @@ namespace InternetSpiderDownload.Tests
 					Assert.Same(project.completedParsingJobs, job.queue);
 					Assert.Equal(site.Root + "files/z.zip", missing.Nodes[0].Text);
 					Assert.True(IsQueued(project, site.Root + "files/z.zip"));
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void PageAndDownloadQueuedListTheirQueuesAndRetryAllPutsTheFailedPageBackInTheQueue()
+		{
+			using (LocalSite site = new LocalSite(Site()))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				JobQueuedForm pages = null, downloads = null;
+				try
+				{
+					ProjectContext project = TestSupport.Crawl(app, site.Root);
+					// As Project > Page Queued and Download Queued build them, shown without the dialog loop.
+					pages = new JobQueuedForm(app, JobQueuedForm.PAGE_JOB_TYPE, app.getProjectContext());
+					downloads = new JobQueuedForm(app, JobQueuedForm.DOWNLOAD_JOB_TYPE, app.getProjectContext());
+					pages.Show();
+					downloads.Show();
+					Assert.Empty(Listed(pages, JobQueuedForm.PENDING_TAB_PAGE_INDEX));
+					Assert.Equal(new[] { site.Root, site.Root + "a.html", site.Root + "b.html" }, Listed(pages, JobQueuedForm.COMPLETED_TAB_PAGE_INDEX));
+					Assert.Equal(new[] { site.Root + "missing.html" }, Listed(pages, JobQueuedForm.FAILED_TAB_PAGE_INDEX));
+					Assert.Empty(Listed(downloads, JobQueuedForm.PENDING_TAB_PAGE_INDEX));
+					Assert.Equal(new[] { site.Root + "files/x.zip", site.Root + "files/y.zip" }, Listed(downloads, JobQueuedForm.COMPLETED_TAB_PAGE_INDEX));
+					Assert.Empty(Listed(downloads, JobQueuedForm.FAILED_TAB_PAGE_INDEX));
+
+					// Retry All on the page window's Failed tab, the one left open.
+					TestSupport.Invoke(pages, "onListViewRetryAll_Click");
+
+					Assert.Equal(0, project.failedParsingJobs.count());
+					Assert.Equal(site.Root + "missing.html", project.pendingParsingJobQueue.peek().url);
+					Assert.Empty(Listed(pages, JobQueuedForm.FAILED_TAB_PAGE_INDEX));
+					Assert.Equal(new[] { site.Root + "missing.html" }, Listed(pages, JobQueuedForm.PENDING_TAB_PAGE_INDEX));
+				}
+				finally
+				{
+					if (pages != null)
+						pages.Dispose();
+					if (downloads != null)
+						downloads.Dispose();
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void TheTreesBrowseCopyExpandCollapseAndPropertiesActOnTheSelectedLink()
+		{
+			using (LocalSite site = new LocalSite(Site()))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					TestSupport.Crawl(app, site.Root);
+					TreeView tree = app.getLinkStructureTree();
+					TreeNode root = tree.Nodes[0];
+					TreeNode zip = root.Nodes[2];
+					tree.SelectedNode = zip;
+					app.viewProjectInfo();
+
+					TestSupport.Invoke(app, "onTreeViewBrowseClicked");
+					Assert.Equal(site.Root + "files/x.zip", app.getWebBrowser().getURL());
+					Assert.Equal("Browser", TestSupport.Field<TabControl>(app, "tabControl").SelectedTab.Text);
+
+					TestSupport.Invoke(app, "onTreeViewCopyClicked");
+					Assert.Equal(site.Root + "files/x.zip", Clipboard.GetText());
+
+					TestSupport.Invoke(app, "onTreeViewExpandAllClicked");
+					Assert.True(root.IsExpanded && root.Nodes[0].IsExpanded);
+					TestSupport.Invoke(app, "onTreeViewCollapseAllClicked");
+					Assert.False(root.IsExpanded || root.Nodes[0].IsExpanded);
+
+					// Properties, as the tree's handler builds it around its dialog.
+					JobPropertiesForm form = new JobPropertiesForm(JobPropertiesForm.VIEW_ONLY_MODE, (Job)zip.Tag);
+					try
+					{
+						Assert.Equal("Download Properties", form.Text);
+						Assert.Equal(new[] { site.Root + "files/x.zip", "1", "2", "COMPLETED", "X", site.Root },
+							new[] { "textBoxURL", "textBoxDepth", "textBoxSize", "textBoxStatus", "textBoxDescription", "textBoxReferrer" }
+								.Select(name => TestSupport.Field<TextBox>(form, name).Text));
+					}
+					finally
+					{
+						form.Dispose();
+					}
 				}
 				finally
 				{

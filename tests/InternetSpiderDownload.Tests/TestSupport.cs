@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using Velrinia.WebSpider;
 using Velrinia.Application.InternetSpiderDownload.UserInterface.View;
 using MainForm = Velrinia.Application.InternetSpiderDownload.InternetSpiderDownload;
 
@@ -29,6 +30,27 @@ namespace InternetSpiderDownload.Tests
 			app.Show();
 			Application.DoEvents();
 			return app;
+		}
+
+		/// <summary>
+		/// Crawls from the starting addresses to the end (depth 2, zip files downloaded) and marks the
+		/// project completed, as the statistics timer does.
+		/// </summary>
+		public static ProjectContext Crawl(MainForm app, params string[] addresses)
+		{
+			ProjectContext project = new ProjectContext();
+			foreach (string address in addresses)
+				project.mainJobAdapter.add(new Job(0, address, null, null));
+			project.parsingConstrains.depth = 2;
+			project.downloadConstrains.addFileTypeSizeConstrain("Archive", new[] { "zip" }, new SizeRange());
+			project.preferences.savePreference.saveDirectory = Path.Combine(Environment.CurrentDirectory, "Downloads");
+			project.currentState = ProjectContext.RUNNING;
+			app.updateContexts(project, null, null);
+			app.getStatisticsPanel().stopUpdates();
+			Assert.True(WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+			project.currentState = ProjectContext.COMPLETED;
+			app.updateContexts(project, app.getParsingController(), app.getDownloadController());
+			return project;
 		}
 
 		/// <summary>
