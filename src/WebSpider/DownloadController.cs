@@ -15,6 +15,10 @@ namespace Velrinia.WebSpider
             RUN = 0, SUSPEND, RESUME, STOP, RESTART, RESTART_ALL,
             UPDATE, CREATE_DOWNLOADER, DESTROY_DOWNLOADER
         }
+        /// <summary>
+        /// How long a suspend waits for a stopped worker's thread to end.
+        /// </summary>
+        public const int THREAD_JOIN_TIMEOUT_MS = 5000;
         private ArrayList downloaderList;
         private IWebSpider mainApp;
                   
@@ -211,9 +215,9 @@ namespace Velrinia.WebSpider
         }
 
         /// <summary>
-        /// Teardown order matters: abort first so the read loop stops, then requeue the partial job
-        /// as a suspended retry so it resumes later, then wake a sleeping thread before aborting
-        /// it. Each step swallows its own failure so the later steps still run.
+        /// Teardown order matters: abort first so the read loop stops, wait for the thread to end,
+        /// then requeue the unfinished job as a suspended retry so it resumes later. Each step
+        /// swallows its own failure so the later steps still run.
         /// </summary>
         protected void suspendDownloader(Downloader d)
         {
@@ -230,6 +234,14 @@ namespace Velrinia.WebSpider
             }
             try
             {
+                // The worker stops on the flags abort sets; a sleeping worker wakes within 250 ms.
+                d.thread.Join(THREAD_JOIN_TIMEOUT_MS);
+            }
+            catch(Exception)
+            {
+            }
+            try
+            {
                 if(d.currentJob != null)
                 {
                     // The job is converted with the temporary file path so a later run can append
@@ -237,23 +249,6 @@ namespace Velrinia.WebSpider
                     JobType job = RetryJob.convert(d.currentJob, d.downloadFilePath, mainApp.getProjectContext(), true);
                     mainApp.getProjectContext().suspendedDownloadJobs.enqueue(job);                
                 }
-            }
-            catch(Exception)
-            {
-            }
-            try
-            {
-                if((d.thread.ThreadState & ThreadState.WaitSleepJoin)!=0)
-                {
-                    d.thread.Interrupt();
-                }
-            }
-            catch(Exception)
-            {
-            }
-            try
-            {
-                d.thread.Abort();
             }
             catch(Exception)
             {

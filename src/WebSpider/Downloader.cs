@@ -273,8 +273,9 @@ namespace Velrinia.WebSpider
 
         /// <summary>
         /// temp stays -1 only when the loop body never reached Read, that is when an abort was
-        /// already requested, and the download is then reissued. A final read of 0 means the stream
-        /// ended, so the file is moved and recorded as complete.
+        /// already requested, and the job is left to the controller, which requeues it. A final
+        /// read of 0 means the stream ended, and so does an abort after the last of the announced
+        /// bytes arrived, so the file is moved and recorded as complete.
         /// </summary>
         protected void retrieveData(string tmpFilePath, string destinationFilePath)
         {
@@ -287,11 +288,7 @@ namespace Velrinia.WebSpider
                 bytesPerSecond += temp;
             }
             closeStreams();
-            if(temp == -1)
-            {
-                downloadFile(currentJob, downloadFilePath);
-            }
-            else if(temp == 0)
+            if(temp == 0 || currentBytes == totalBytes)
             {
                 moveTmpFileToDes(tmpFilePath, destinationFilePath);
                 projectContext.addCompletedDownloadJobs(currentJob);
@@ -530,6 +527,12 @@ namespace Velrinia.WebSpider
                             currentJob = projectContext.pendingDownloadJobQueue.dequeue();
                             downloadFilePath = null;
                             this.handleJob();
+                        }
+                        // A job recorded as completed or failed is handled; one that an abort
+                        // left unfinished stays current, so the controller's suspend requeues it.
+                        if(currentJob != null && currentJob.queue != null)
+                        {
+                            currentJob = null;
                         }
                     }
                 }

@@ -181,42 +181,23 @@ namespace Velrinia.WebSpider
 
 			try
 			{
+				// The parser stops on the flag abort sets, so its thread is waited for, not
+				// aborted; the job it leaves current is then the one to requeue.
+				linkParser.thread.Join(DownloadController.THREAD_JOIN_TIMEOUT_MS);
+			}
+			catch (Exception e)
+			{
+			}
+
+			try
+			{
 				mainApp.getProjectContext().suspendedParsingJobs.enqueue(linkParser.currentJob);
 			}
 			catch (Exception e1)
 			{
 
 			}
-
-			try
-			{
-				try
-				{
-
-					// A thread blocked in sleep or wait is woken first, so the abort can take
-					// effect.
-					if ((linkParser.thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0)
-						linkParser.thread.Interrupt();
-				}
-				catch (Exception e)
-				{
-			}
-
-				try
-				{
-					linkParser.thread.Abort();
-				}
-				catch (Exception e1)
-				{
-
-				}
-				
-				linkParser.thread = null;
-			}
-			catch (Exception e2)
-			{
-
-			}
+			linkParser.thread = null;
 		}//suspend
 		
 		protected void stop()

@@ -156,6 +156,62 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
+		public void ACrawlPausedAndRunAgainWhileFilesArriveSavesEachFileOnce()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]>();
+			string index = "";
+			for (int i = 0; i < 60; i++)
+			{
+				pages["/m" + i + ".gif"] = new[] { "image/gif", i + new string('g', 3000 + i) };
+				index += "<img src=\"m" + i + ".gif\">";
+			}
+			pages["/"] = new[] { "text/html", index };
+			using (LocalSite site = new LocalSite(pages) { ChunkDelay = 40 })
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					string saveDir = Path.Combine(Environment.CurrentDirectory, "Downloads");
+					ProjectContext project = new ProjectContext();
+					project.mainJobAdapter.add(new Job(0, site.Root, null, null));
+					project.downloadConstrains.addFileTypeSizeConstrain("Image", new[] { "gif" }, new SizeRange());
+					project.preferences.savePreference.saveDirectory = saveDir;
+					project.preferences.savePreference.tmpDirectory = saveDir;
+					project.currentState = ProjectContext.RUNNING;
+					app.updateContexts(project, null, null);
+					app.getStatisticsPanel().stopUpdates();
+
+					MenuBarView menu = app.getMenuBarView();
+					for (int cycle = 0; cycle < 8; cycle++)
+					{
+						int done = project.completedDownloadJobs.count();
+						TestSupport.WaitFor(() => project.completedDownloadJobs.count() >= done + 3, 10);
+						menu.menuItemPause.PerformClick();
+						menu.menuItemRun.PerformClick();
+						app.getStatisticsPanel().stopUpdates();
+					}
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+
+					string[] names = Array.ConvertAll(Directory.GetFiles(saveDir), Path.GetFileName);
+					Array.Sort(names);
+					List<string> expected = new List<string>();
+					for (int i = 0; i < 60; i++)
+						expected.Add("m" + i + ".gif");
+					expected.Sort(StringComparer.Ordinal);
+					Assert.Equal(expected.ToArray(), names);
+					foreach (string name in names)
+						Assert.Equal(pages["/" + name][1], File.ReadAllText(Path.Combine(saveDir, name)));
+					Assert.Equal(60, project.completedDownloadJobs.count());
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
 		public void SavePathsFollowTheSaveMethod()
 		{
 			JobType job = new Job(1, "http://127.0.0.1:8080/docs/a.zip?x=1", null, null);

@@ -119,19 +119,56 @@ namespace InternetSpiderDownload.Tests
 				HttpListenerContext context;
 				try { context = listener.GetContext(); }
 				catch (Exception) { return; }
+				ThreadPool.QueueUserWorkItem(state => Respond(context));
+			}
+		}
+
+		/// <summary>
+		/// Milliseconds between the two halves of a body, so that files are still arriving.
+		/// </summary>
+		public int ChunkDelay;
+
+		/// <summary>
+		/// Answers a request, honouring "Range: bytes=n-" as a resumed download sends it.
+		/// </summary>
+		private void Respond(HttpListenerContext context)
+		{
+			try
+			{
 				string[] page;
 				if (pages.TryGetValue(context.Request.Url.AbsolutePath, out page))
 				{
 					byte[] body = Encoding.UTF8.GetBytes(page[1]);
+					string range = context.Request.Headers["Range"];
+					int from = range == null ? 0 : int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
+					if (from >= body.Length && from > 0)
+					{
+						context.Response.StatusCode = 416;
+						context.Response.Close();
+						return;
+					}
+					if (range != null)
+					{
+						context.Response.StatusCode = 206;
+						context.Response.AddHeader("Content-Range", "bytes " + from + "-" + (body.Length - 1) + "/" + body.Length);
+					}
+					int half = (body.Length - from) / 2;
 					context.Response.ContentType = page[0];
-					context.Response.ContentLength64 = body.Length;
-					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.ContentLength64 = body.Length - from;
+					context.Response.OutputStream.Write(body, from, half);
+					context.Response.OutputStream.Flush();
+					Thread.Sleep(ChunkDelay);
+					context.Response.OutputStream.Write(body, from + half, body.Length - from - half);
 				}
 				else
 				{
 					context.Response.StatusCode = 404;
 				}
 				context.Response.Close();
+			}
+			catch (Exception)
+			{
+				// The client went away, as a paused download does.
 			}
 		}
 
