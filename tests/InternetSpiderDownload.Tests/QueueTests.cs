@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -71,6 +72,64 @@ namespace InternetSpiderDownload.Tests
 					}
 					Assert.True(IsQueued(project, site.Root + "files/x.zip"));
 					Assert.True(project.isModified);
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void DeletingAStartingAddressLeavesTheOthersCrawlAndMovesOnOnlyFromTheOneBeingCrawled()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/one/", new[] { "text/html", "<a href=\"1.zip\">1</a>" } },
+				{ "/two/", new[] { "text/html", "<a href=\"a.html\">A</a> <a href=\"b.html\">B</a>" } },
+				{ "/two/a.html", new[] { "text/html", "a" } },
+				{ "/two/b.html", new[] { "text/html", "b" } },
+				{ "/three/", new[] { "text/html", "<a href=\"c.html\">C</a> <a href=\"missing.html\">M</a>" } },
+				{ "/three/c.html", new[] { "text/html", "c" } },
+				{ "/one/1.zip", new[] { "application/zip", "1" } },
+			};
+			using (LocalSite site = new LocalSite(pages) { ChunkDelay = 300 })
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					ProjectContext project = new ProjectContext();
+					foreach (string address in new[] { "one/", "two/", "three/" })
+						project.mainJobAdapter.add(new Job(0, site.Root + address, null, null));
+					project.preferences.savePreference.saveDirectory = Path.Combine(Environment.CurrentDirectory, "Downloads");
+					project.currentState = ProjectContext.RUNNING;
+					app.updateContexts(project, null, null);
+					app.getStatisticsPanel().stopUpdates();
+					TreeView tree = app.getLinkStructureTree();
+					Assert.True(TestSupport.WaitFor(() => tree.Nodes.Count == 2, 20));
+
+					// The tree's Delete, beneath its confirmation: first an address done, then the one being crawled.
+					app.delegateDeleteJob((JobType)tree.Nodes[0].Tag);
+					app.getStatisticsPanel().stopUpdates();
+					Assert.Equal(site.Root + "two/", project.getCurrentMainJob().url);
+					app.delegateDeleteJob((JobType)tree.Nodes[0].Tag);
+					app.getStatisticsPanel().stopUpdates();
+					Assert.Equal(site.Root + "three/", project.getCurrentMainJob().url);
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+					TreeNode three = tree.Nodes[0];
+					Assert.Equal(new[] { site.Root + "three/", site.Root + "three/c.html", site.Root + "three/missing.html" },
+						new[] { three.Text, three.Nodes[0].Text, three.Nodes[1].Text });
+					Assert.Same(project.completedParsingJobs, ((JobType)three.Nodes[0].Tag).queue);
+					project.currentState = ProjectContext.COMPLETED;
+					app.updateContexts(project, app.getParsingController(), app.getDownloadController());
+
+					pages["/three/missing.html"] = new[] { "text/html", "found" };
+					tree.SelectedNode = three.Nodes[1];
+					TestSupport.Invoke(app, "onTreeViewRetryClicked");
+					app.getMenuBarView().menuItemRun.PerformClick();
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+					Assert.Same(project.completedParsingJobs, ((JobType)three.Nodes[1].Tag).queue);
 				}
 				finally
 				{

@@ -1110,7 +1110,7 @@ namespace Velrinia.Application.InternetSpiderDownload
 
 				deleteJobWithChildrenAndHistory(job.treeNode, pMainJob);
 				projectContext.isModified=true;
-				if(pMainJob==job)
+				if(job==projectContext.mainJobAdapter.getCurrentMainJob())
 					projectContext.mainJobAdapter.forwardMainJob();
 			} catch(Exception ) {
 				if(job.treeNode!=null && job.treeNode.TreeView!=null)
