@@ -180,6 +180,39 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
+		public void ANewProjectSavedWhileAnotherIsOpenKeepsItsOwnTree()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"a.html\">A</a>" } },
+				{ "/a.html", new[] { "text/html", "a" } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					TestSupport.Crawl(app, site.Root);
+					Assert.Equal(1, app.getLinkStructureTree().Nodes[0].Nodes.Count);
+					string path = Path.Combine(Environment.CurrentDirectory, "new.isd");
+					ProjectContext created = new ProjectContext();
+					created.mainJobAdapter.add(new Job(0, "http://127.0.0.1:8150/other/", null, null));
+
+					// What the wizard's Run Later does with the name its save dialog returns.
+					Assert.True(FileActions.saveProject(path, created, null, app));
+
+					Assert.True(app.getMenuBarView().getFileActions().handleCommandOpenProject(path, false));
+					Assert.Empty(app.getLinkStructureTree().Nodes);
+					Assert.Equal(new[] { "http://127.0.0.1:8150/other/" }, app.getProjectContext().mainJobAdapter.getMainJobUrls());
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
 		public void AProtectedProjectOpensWithItsPassword()
 		{
 			// As read from a saved project, whose credentials are stored encrypted.

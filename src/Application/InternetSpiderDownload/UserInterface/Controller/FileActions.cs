@@ -501,7 +501,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
 
             TreeNodeCollection treeNodeCollection = mainApp.getLinkStructureTree().Nodes;
 
-            if (treeNodeCollection.Count > 0)
+            // The tree on screen is the open project's; a project saved while another is open,
+            // such as a new one from the wizard, keeps its own.
+            if (projectContext == mainApp.getProjectContext() && treeNodeCollection.Count > 0)
             {
                 System.Collections.ArrayList levelPrevious =
                                         new System.Collections.ArrayList();
