@@ -69,7 +69,7 @@ namespace Velrinia.WebSpider
     /// </summary>
     public void filter()
     {
-      PageInfo pageInfo = new PageInfo();
+      PageInfo pageInfo = this.projectContext.preferences.parsingPreference.pageInfo;
       SizeRange sizeRange = null;
       string extension = "";
 

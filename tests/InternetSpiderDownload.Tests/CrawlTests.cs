@@ -212,6 +212,45 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
+		public void ThePagesParsedAreThoseWithTheProjectsPageExtensions()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"page.xyz\">P</a> <a href=\"a.html\">A</a>" } },
+				{ "/page.xyz", new[] { "text/html", "<a href=\"deep.zip\">D</a>" } },
+				{ "/a.html", new[] { "text/html", "<a href=\"other.zip\">O</a>" } },
+				{ "/deep.zip", new[] { "application/zip", "d" } },
+				{ "/other.zip", new[] { "application/zip", "o" } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					ProjectContext project = new ProjectContext();
+					project.mainJobAdapter.add(new Job(0, site.Root, null, null));
+					project.downloadConstrains.addFileTypeSizeConstrain("Archive", new[] { "zip" }, new SizeRange());
+					project.preferences.savePreference.saveDirectory = Path.Combine(Environment.CurrentDirectory, "Downloads");
+					// As the Preferences step stores its page file extensions: xyz added, html removed.
+					project.preferences.parsingPreference.pageInfo.setFileExtensions(new[] { "htm", "xyz" });
+					project.currentState = ProjectContext.RUNNING;
+					app.updateContexts(project, null, null);
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+
+					Assert.Equal(new[] { site.Root, site.Root + "page.xyz" },
+						project.completedParsingJobs.Cast<JobType>().Select(job => job.url).ToArray());
+					Assert.Equal(new[] { site.Root + "deep.zip" },
+						project.completedDownloadJobs.Cast<JobType>().Select(job => job.url).ToArray());
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
 		public void SavePathsFollowTheSaveMethod()
 		{
 			JobType job = new Job(1, "http://127.0.0.1:8080/docs/a.zip?x=1", null, null);
