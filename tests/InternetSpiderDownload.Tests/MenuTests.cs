@@ -63,6 +63,33 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
+		public void MinimizeToSystemTrayHidesTheWindowAndTheTrayIconBringsItBack()
+		{
+			MainForm app = TestSupport.CreateMainForm();
+			try
+			{
+				MenuBarView menu = app.getMenuBarView();
+				menu.menuItemMinimizeToSystemTray.PerformClick();
+				Application.DoEvents();
+				Assert.False(app.Visible);
+				Assert.True(app.getNotifyIcon().Visible);
+				Assert.True(menu.menuItemMinimizeToSystemTray.Checked);
+
+				TestSupport.Invoke(app, "notifyIcon_Click");
+				Assert.True(app.Visible);
+
+				menu.menuItemMinimizeToSystemTray.PerformClick();
+				Assert.False(app.getNotifyIcon().Visible);
+				Assert.True(app.ShowInTaskbar);
+				Assert.False(app.getApplicationContext().viewOptions.minimizedToSystemTray);
+			}
+			finally
+			{
+				app.Dispose();
+			}
+		}
+
+		[Fact]
 		public void RegistrationRefusesEveryKey()
 		{
 			MainForm app = TestSupport.CreateMainForm();

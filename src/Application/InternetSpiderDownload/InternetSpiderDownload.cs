@@ -1045,7 +1045,8 @@ namespace Velrinia.Application.InternetSpiderDownload
 		}
 
 		private void notifyIcon_Click(object sender, System.EventArgs e) {
-			if(WindowState==FormWindowState.Minimized) {
+			// Under Mono a window hidden in the tray reports Normal, so being hidden counts too.
+			if(!Visible || WindowState==FormWindowState.Minimized) {
 				reloadWebBrowser();
 				Show();
 				WindowState=FormWindowState.Maximized;
