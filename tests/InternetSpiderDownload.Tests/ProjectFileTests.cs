@@ -146,7 +146,7 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
-		public void SaveAsWritesTheProjectUnderTheNewNameAndMakesItTheOpenProject()
+		public void SaveAsWritesTheProjectUnderTheNewNameMakesItTheOpenProjectAndRefreshesTheMenus()
 		{
 			MainForm app = TestSupport.CreateMainForm();
 			try
@@ -171,6 +171,10 @@ namespace InternetSpiderDownload.Tests
 				Assert.Equal(newPath, project.saveFilePath);
 				Assert.False(project.isModified);
 				Assert.Equal(newPath, app.getApplicationContext().getRecentProject(0));
+				// The menus follow the save: the new name heads Recent Projects, and Save waits for a change.
+				Assert.Equal("&1 " + newPath, app.getMenuBarView().menuItemProjectPath1.Text);
+				Assert.False(app.getMenuBarView().menuItemSaveProject.Enabled);
+				Assert.False(app.getToolBarView().toolBarButtonSave.Enabled);
 			}
 			finally
 			{

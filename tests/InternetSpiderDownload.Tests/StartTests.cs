@@ -65,6 +65,7 @@ namespace InternetSpiderDownload.Tests
 			MainForm app = TestSupport.CreateMainForm();
 			ApplicationContext context = app.getApplicationContext();
 			context.windowSize = new System.Drawing.Size(640, 480);
+			context.windowPosition = new System.Drawing.Point(40, 50);
 			context.viewOptions.statusBarVisible = false;
 			context.generalOptions.autoSaveProjectMinutes = 7;
 			context.addRecentProject("first.isd");
@@ -75,6 +76,9 @@ namespace InternetSpiderDownload.Tests
 			AboutForm.close();
 			try
 			{
+				again.Show();
+				Application.DoEvents();
+				Assert.Equal(new System.Drawing.Point(40, 50), again.Location);
 				ApplicationContext loaded = again.getApplicationContext();
 				Assert.Equal(new System.Drawing.Size(640, 480), loaded.windowSize);
 				Assert.False(loaded.viewOptions.statusBarVisible);

@@ -599,6 +599,8 @@ namespace Velrinia.Application.InternetSpiderDownload
 		/// </summary>
 		public void applyApplicationContext() {
 			if(applicationContext==null) return;
+			// The saved position stands, rather than CenterScreen's when the window is shown.
+			this.StartPosition=FormStartPosition.Manual;
 			this.Location=applicationContext.windowPosition;
 			this.Size=applicationContext.windowSize;
 			this.WindowState=applicationContext.windowState;

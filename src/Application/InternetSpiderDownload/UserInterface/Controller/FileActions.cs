@@ -648,6 +648,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
                     projectContext.isModified = true;
                 }
 
+                // The recent projects and the Save commands follow the save.
+                mainApp.getMenuBarView().updateContexts(null, null, null);
+                mainApp.getToolBarView().updateContexts(null, null, null);
                 mainApp.displayStatusMsg(prevMsg);
             }
             catch (Exception ex)
