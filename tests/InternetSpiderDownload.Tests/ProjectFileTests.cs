@@ -196,7 +196,7 @@ namespace InternetSpiderDownload.Tests
 				try
 				{
 					TestSupport.Crawl(app, site.Root);
-					Assert.Equal(1, app.getLinkStructureTree().Nodes[0].Nodes.Count);
+					Assert.Single(app.getLinkStructureTree().Nodes[0].Nodes);
 					string path = Path.Combine(Environment.CurrentDirectory, "new.isd");
 					ProjectContext created = new ProjectContext();
 					created.mainJobAdapter.add(new Job(0, "http://127.0.0.1:8150/other/", null, null));
