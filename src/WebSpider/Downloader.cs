@@ -334,7 +334,7 @@ namespace Velrinia.WebSpider
                     this.downloadFilePath = tmpFilePath;
                 }
                 
-                this.webResponse = LinkParser.getWebResponse(ref webRequest, uriStr, ref webType, this.webCredential, this.webProxy, 
+                this.webResponse = LinkParser.getWebResponse(ref webRequest, ref abortRequested, uriStr, ref webType, this.webCredential, this.webProxy, 
                     fileSize, websiteFileSize, connectionTimeoutSec, connectionRetries, connectionPauseSec, this.shouldAcceptAndReturnCookies);
 
                 if(webResponse == null)

@@ -185,6 +185,9 @@ namespace Velrinia.WebSpider
         public void run()
         {
             abortRequested = false;
+            // The tree is asked again first: the form answers after it has taken what an earlier run
+            // handed it and gave up waiting for, so those links are queued before this run goes on.
+            checkedMainJob = null;
             try
             {
                 while(!isDone && !abortRequested)
@@ -206,10 +209,15 @@ namespace Velrinia.WebSpider
                     }
                     if(mainJob != checkedMainJob)
                     {
-                        if(!(bool)mainApp.Invoke(new JobCheckDelegate(isInLinkStructure), new object[] {mainJob}))
+                        object isInTree = invoke(new JobCheckDelegate(isInLinkStructure), new object[] {mainJob});
+                        if(abortRequested)
+                        {
+                            continue;
+                        }
+                        if(!(bool)isInTree)
                         {
                             currentJob = mainJob;
-                            mainApp.Invoke(mainApp.getDelegateAddMainJob(), new object[] {mainJob});
+                            invoke(mainApp.getDelegateAddMainJob(), new object[] {mainJob});
                             addParsedLinks(new string[] {mainJob.url, getAbsoluteUrl(null, mainJob.url)});
                             checkedMainJob = mainJob;
                             parseCurrentJob(mainJob);
@@ -263,16 +271,34 @@ namespace Velrinia.WebSpider
         }
 
         /// <summary>
-        /// After an abort the job stays current, so that the controller's suspend requeues it.
+        /// A job recorded as completed or failed is done; one that an abort left unfinished stays
+        /// current, so that the controller's suspend requeues it.
         /// </summary>
         private void parseCurrentJob(JobType job)
         {
             currentJob = job;
             parsePage(job);
-            if(!abortRequested)
+            if(job.queue != null)
             {
                 currentJob = null;
             }
+        }
+
+        /// <summary>
+        /// Runs method on the form's thread and waits for it, or, once an abort is requested,
+        /// returns null without waiting on: the form may itself be waiting for this thread to end.
+        /// </summary>
+        private object invoke(Delegate method, object[] args)
+        {
+            IAsyncResult result = mainApp.BeginInvoke(method, args);
+            while(!result.AsyncWaitHandle.WaitOne(250))
+            {
+                if(abortRequested)
+                {
+                    return null;
+                }
+            }
+            return mainApp.EndInvoke(result);
         }
 
         private void finish()
@@ -325,7 +351,7 @@ namespace Velrinia.WebSpider
             {
                 string webType = null;
                 webResponse = null;
-                webResponse = getWebResponse(ref webRequest, job.url, ref webType, this.webCredential, this.webProxy,
+                webResponse = getWebResponse(ref webRequest, ref abortRequested, job.url, ref webType, this.webCredential, this.webProxy,
                     0, 0, connectionTimeoutSec, connectionRetries, connectionPauseSec, this.shouldAcceptAndReturnCookies);
                 totalBytes = webResponse.ContentLength;
                 Uri responseUri = webResponse.ResponseUri;
@@ -409,12 +435,12 @@ namespace Velrinia.WebSpider
             short depth = projectContext.parsingConstrains.depth;
             if(filter.getPageLinks().Count > 0 && (depth == ParsingConstrains.ANY_DEPTH || level <= depth))
             {
-                mainApp.Invoke(mainApp.getDelegateAddChildrenJob(),
+                invoke(mainApp.getDelegateAddChildrenJob(),
                     new object[] {level, filter.getPageLinks(), projectContext.pendingParsingJobQueue, job});
             }
             if(filter.getMediaLinks().Count > 0)
             {
-                mainApp.Invoke(mainApp.getDelegateAddChildrenJob(),
+                invoke(mainApp.getDelegateAddChildrenJob(),
                     new object[] {level, filter.getMediaLinks(), projectContext.pendingDownloadJobQueue, job});
             }
         }
@@ -694,20 +720,25 @@ namespace Velrinia.WebSpider
         /// <summary>
         /// Makes up to 1 + retries attempts, pausing pauseSec seconds between them; an HTTP error
         /// status counts as a failed attempt and an aborted request ends the attempts. The request
-        /// is stored in webRequest so that it can be aborted. With existingFileSize above 0 the
-        /// request resumes from that offset.
+        /// is stored in webRequest so that it can be aborted, and abortRequested, which an abort
+        /// sets first, ends the attempts and the pause between them. With existingFileSize above 0
+        /// the request resumes from that offset.
         /// </summary>
-        public static WebResponse getWebResponse(ref WebRequest webRequest, string url, ref string webType, NetworkCredential credential, WebProxy proxy,
+        public static WebResponse getWebResponse(ref WebRequest webRequest, ref bool abortRequested, string url, ref string webType, NetworkCredential credential, WebProxy proxy,
             long existingFileSize, long websiteFileSize, int timeoutSec, int retries, int pauseSec, bool acceptAndReturnCookies)
         {
             Exception lastError = null;
             for(int attempt = 0; attempt <= retries; attempt++)
             {
-                if(attempt > 0 && pauseSec > 0)
+                for(int slept = 0; attempt > 0 && slept < pauseSec * 1000 && !abortRequested; slept += 250)
                 {
-                    Thread.Sleep(pauseSec * 1000);
+                    Thread.Sleep(250);
                 }
                 webRequest = createWebRequest(url, credential, proxy, existingFileSize, timeoutSec, acceptAndReturnCookies);
+                if(abortRequested)
+                {
+                    break;
+                }
                 try
                 {
                     WebResponse response = webRequest.GetResponse();

@@ -212,6 +212,107 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
+		public void ACrawlPausedWhileAPageAndAFileWaitBetweenRetriesAsksNothingMoreAndAfterRunSavesThemOnce()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"wait.html\">W</a><img src=\"f1.gif\">" } },
+				{ "/wait.html", new[] { "text/html", "waited" } },
+				{ "/f1.gif", new[] { "image/gif", "f1" } },
+			};
+			using (LocalSite site = new LocalSite(pages) { Unavailable = new[] { "/wait.html", "/f1.gif" } })
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					string saveDir = Path.Combine(Environment.CurrentDirectory, "Downloads");
+					ProjectContext project = new ProjectContext();
+					project.mainJobAdapter.add(new Job(0, site.Root, null, null));
+					project.downloadConstrains.addFileTypeSizeConstrain("Image", new[] { "gif" }, new SizeRange());
+					project.downloadConstrains.addFileTypeSizeConstrain("HTML", new[] { "(parsed pages)" }, new SizeRange());
+					project.preferences.savePreference.saveDirectory = saveDir;
+					project.preferences.savePreference.tmpDirectory = saveDir;
+					project.preferences.parsingPreference.connectionRetries = 30;
+					project.preferences.parsingPreference.connectionPauseSec = 1;
+					project.preferences.downloadPreference.connectionRetries = 30;
+					project.preferences.downloadPreference.connectionPauseSec = 1;
+					project.currentState = ProjectContext.RUNNING;
+					app.updateContexts(project, null, null);
+					app.getStatisticsPanel().stopUpdates();
+
+					Func<string, int> asked = path => site.Requests.GetOrAdd(path, 0);
+					Assert.True(TestSupport.WaitFor(() => asked("/wait.html") >= 2 && asked("/f1.gif") >= 2, 20));
+					MenuBarView menu = app.getMenuBarView();
+					menu.menuItemPause.PerformClick();
+					int pageAsked = asked("/wait.html"), fileAsked = asked("/f1.gif");
+					TestSupport.WaitFor(() => false, 3);
+					Assert.Equal(pageAsked, asked("/wait.html"));
+					Assert.Equal(fileAsked, asked("/f1.gif"));
+
+					menu.menuItemRun.PerformClick();
+					app.getStatisticsPanel().stopUpdates();
+					site.Unavailable = new string[0];
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 30));
+					string[] names = Array.ConvertAll(Directory.GetFiles(saveDir), Path.GetFileName);
+					Array.Sort(names, StringComparer.Ordinal);
+					Assert.Equal(new[] { "f1.gif", "wait.html" }, names);
+					Assert.Equal("f1", File.ReadAllText(Path.Combine(saveDir, "f1.gif")));
+					Assert.Equal("waited", File.ReadAllText(Path.Combine(saveDir, "wait.html")));
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void APauseWhileTheParserHandsLinksToTheWindowAnswersAtOnceAndSavesEachPageOnce()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"a.html\">A</a><a href=\"b.html\">B</a>" } },
+				{ "/a.html", new[] { "text/html", "a" } },
+				{ "/b.html", new[] { "text/html", "b" } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					string saveDir = Path.Combine(Environment.CurrentDirectory, "Downloads");
+					ProjectContext project = new ProjectContext();
+					project.mainJobAdapter.add(new Job(0, site.Root, null, null));
+					project.downloadConstrains.addFileTypeSizeConstrain("HTML", new[] { "(parsed pages)" }, new SizeRange());
+					project.preferences.savePreference.saveDirectory = saveDir;
+					project.preferences.savePreference.saveMethod = 3;
+					project.currentState = ProjectContext.RUNNING;
+					app.updateContexts(project, null, null);
+					app.getStatisticsPanel().stopUpdates();
+
+					Assert.True(TestSupport.WaitFor(() => app.getLinkStructureTree().Nodes.Count == 1, 10));
+					// The window takes no message now, so the parser, with the home page read, waits for it to take its links.
+					System.Threading.Thread.Sleep(1000);
+					System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+					MenuBarView menu = app.getMenuBarView();
+					menu.menuItemPause.PerformClick();
+					Assert.InRange(watch.ElapsedMilliseconds, 0, 2000);
+					menu.menuItemRun.PerformClick();
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 30));
+					string hostDir = Path.Combine(saveDir, new Uri(site.Root).Host + "_" + new Uri(site.Root).Port);
+					string[] names = Array.ConvertAll(Directory.GetFiles(hostDir), Path.GetFileName);
+					Array.Sort(names, StringComparer.Ordinal);
+					Assert.Equal(new[] { "a.html", "b.html", "index.html" }, names);
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
 		public void ThePagesParsedAreThoseWithTheProjectsPageExtensions()
 		{
 			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {

@@ -129,6 +129,13 @@ namespace InternetSpiderDownload.Tests
 		public int ChunkDelay;
 
 		/// <summary>
+		/// Paths answered with 503, as by a site that is down, and how many times each path was asked for.
+		/// </summary>
+		public string[] Unavailable = new string[0];
+		public readonly System.Collections.Concurrent.ConcurrentDictionary<string, int> Requests
+			= new System.Collections.Concurrent.ConcurrentDictionary<string, int>();
+
+		/// <summary>
 		/// Answers a request, honouring "Range: bytes=n-" as a resumed download sends it.
 		/// </summary>
 		private void Respond(HttpListenerContext context)
@@ -136,7 +143,12 @@ namespace InternetSpiderDownload.Tests
 			try
 			{
 				string[] page;
-				if (pages.TryGetValue(context.Request.Url.AbsolutePath, out page))
+				Requests.AddOrUpdate(context.Request.Url.AbsolutePath, 1, (path, count) => count + 1);
+				if (Array.IndexOf(Unavailable, context.Request.Url.AbsolutePath) != -1)
+				{
+					context.Response.StatusCode = 503;
+				}
+				else if (pages.TryGetValue(context.Request.Url.AbsolutePath, out page))
 				{
 					byte[] body = Encoding.UTF8.GetBytes(page[1]);
 					string range = context.Request.Headers["Range"];
