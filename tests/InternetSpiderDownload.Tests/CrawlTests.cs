@@ -62,7 +62,7 @@ namespace InternetSpiderDownload.Tests
 					Assert.Equal(2, project.completedParsingJobs.count());
 					Assert.Equal(site.Root + "missing.html", project.failedParsingJobs.peek().url);
 					Assert.Equal(2, project.completedDownloadJobs.count());
-					string hostDir = Path.Combine(saveDir, new Uri(site.Root).Host + "_" + new Uri(site.Root).Port);
+					string hostDir = site.MirrorFolder(saveDir);
 					Assert.Equal("xx", File.ReadAllText(Path.Combine(hostDir, "files", "x.zip")));
 					Assert.Equal("yyy", File.ReadAllText(Path.Combine(hostDir, "files", "y.zip")));
 					Assert.True(File.Exists(Path.Combine(hostDir, "index.html")));
@@ -299,7 +299,7 @@ namespace InternetSpiderDownload.Tests
 					menu.menuItemRun.PerformClick();
 					app.getStatisticsPanel().stopUpdates();
 					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 30));
-					string hostDir = Path.Combine(saveDir, new Uri(site.Root).Host + "_" + new Uri(site.Root).Port);
+					string hostDir = site.MirrorFolder(saveDir);
 					string[] names = Array.ConvertAll(Directory.GetFiles(hostDir), Path.GetFileName);
 					Array.Sort(names, StringComparer.Ordinal);
 					Assert.Equal(new[] { "a.html", "b.html", "index.html" }, names);

@@ -143,12 +143,13 @@ namespace InternetSpiderDownload.Tests
 			try
 			{
 				string[] page;
-				Requests.AddOrUpdate(context.Request.Url.AbsolutePath, 1, (path, count) => count + 1);
-				if (Array.IndexOf(Unavailable, context.Request.Url.AbsolutePath) != -1)
+				string path = context.Request.Url.AbsolutePath;
+				Requests.AddOrUpdate(path, 1, (key, count) => count + 1);
+				if (Array.IndexOf(Unavailable, path) != -1)
 				{
 					context.Response.StatusCode = 503;
 				}
-				else if (pages.TryGetValue(context.Request.Url.AbsolutePath, out page))
+				else if (pages.TryGetValue(path, out page))
 				{
 					byte[] body = Encoding.UTF8.GetBytes(page[1]);
 					string range = context.Request.Headers["Range"];
@@ -182,6 +183,14 @@ namespace InternetSpiderDownload.Tests
 			{
 				// The client went away, as a paused download does.
 			}
+		}
+
+		/// <summary>
+		/// The folder under saveDir that the save method preserving the site's structure mirrors this site into.
+		/// </summary>
+		public string MirrorFolder(string saveDir)
+		{
+			return Path.Combine(saveDir, new Uri(Root).Host + "_" + new Uri(Root).Port);
 		}
 
 		public void Dispose()

@@ -117,7 +117,7 @@ namespace InternetSpiderDownload.Tests
 					app.getStatisticsPanel().stopUpdates();
 					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
 
-					string hostDir = Path.Combine(saveDir, new Uri(site.Root).Host + "_" + new Uri(site.Root).Port);
+					string hostDir = site.MirrorFolder(saveDir);
 					Assert.True(File.Exists(Path.Combine(hostDir, "one", "small.zip")));
 					Assert.True(File.Exists(Path.Combine(hostDir, "one", "special.pdf")));
 					Assert.True(File.Exists(Path.Combine(hostDir, "two", "notes.txt")));
