@@ -62,15 +62,7 @@ namespace InternetSpiderDownload.Tests
 				try
 				{
 					string path = Path.Combine(Environment.CurrentDirectory, "site.isd");
-					ProjectContext project = new ProjectContext();
-					project.mainJobAdapter.add(new Job(0, site.Root, null, null));
-					project.parsingConstrains.depth = 2;
-					project.downloadConstrains.addFileTypeSizeConstrain("Archive", new[] { "zip" }, new SizeRange());
-					project.preferences.savePreference.saveDirectory = Path.Combine(Environment.CurrentDirectory, "Downloads");
-					project.currentState = ProjectContext.RUNNING;
-					app.updateContexts(project, null, null);
-					app.getStatisticsPanel().stopUpdates();
-					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+					ProjectContext project = TestSupport.RunCrawl(app, site.Root);
 
 					// Paused with a job still to do: the broken page is back and retried.
 					MenuBarView menu = app.getMenuBarView();

@@ -38,6 +38,17 @@ namespace InternetSpiderDownload.Tests
 		/// </summary>
 		public static ProjectContext Crawl(MainForm app, params string[] addresses)
 		{
+			ProjectContext project = RunCrawl(app, addresses);
+			project.currentState = ProjectContext.COMPLETED;
+			app.updateContexts(project, app.getParsingController(), app.getDownloadController());
+			return project;
+		}
+
+		/// <summary>
+		/// Crawls from the starting addresses until every job is done, leaving the project running.
+		/// </summary>
+		public static ProjectContext RunCrawl(MainForm app, params string[] addresses)
+		{
 			ProjectContext project = new ProjectContext();
 			foreach (string address in addresses)
 				project.mainJobAdapter.add(new Job(0, address, null, null));
@@ -48,8 +59,6 @@ namespace InternetSpiderDownload.Tests
 			app.updateContexts(project, null, null);
 			app.getStatisticsPanel().stopUpdates();
 			Assert.True(WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
-			project.currentState = ProjectContext.COMPLETED;
-			app.updateContexts(project, app.getParsingController(), app.getDownloadController());
 			return project;
 		}
 
