@@ -226,6 +226,12 @@ namespace InternetSpiderDownload.Tests
 			{
 				form.Dispose();
 			}
+
+			// A password with letters beyond ASCII reads back as it was typed.
+			Authentication accented = new Authentication("", "pässwörd", "");
+			accented.encrypt();
+			accented.decrypt();
+			Assert.Equal("pässwörd", accented.getPassword());
 		}
 	}
 }

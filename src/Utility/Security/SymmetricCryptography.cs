@@ -51,12 +51,12 @@ namespace Velrinia.Utility.Security
       {
         int lenK = mobjCryptoService.LegalKeySizes[0].MinSize;
 
-        while (Key.Length * 8 > lenK)
+        while (Key.Length * 8 > lenK && lenK < mobjCryptoService.LegalKeySizes[0].MaxSize)
         {
           lenK += mobjCryptoService.LegalKeySizes[0].SkipSize;
         }//end while
 
-        sTemp = Key.PadRight(lenK / 8, ' ');
+        sTemp = Key.PadRight(lenK / 8, ' ').Substring(0, lenK / 8);
       }
       else
       {
@@ -81,7 +81,7 @@ namespace Velrinia.Utility.Security
 
     public string encrypt(string Source, string Key) 
     {
-      byte[] bytIn = System.Text.ASCIIEncoding.ASCII.GetBytes(Source);
+      byte[] bytIn = System.Text.Encoding.UTF8.GetBytes(Source);
 
       MemoryStream ms = new MemoryStream();
       byte[] bytKey = getLegalKey(Key);
@@ -93,10 +93,12 @@ namespace Velrinia.Utility.Security
       CryptoStream cs = new CryptoStream(ms, encrypto, CryptoStreamMode.Write);
       cs.Write(bytIn, 0, bytIn.Length);
       cs.FlushFinalBlock();
+      cs.Close();
+      encrypto.Dispose();
 
-      byte[] bytOut = ms.GetBuffer();
+      byte[] bytOut = ms.ToArray();
 
-      return System.Convert.ToBase64String(bytOut, 0, (int)ms.Length);
+      return System.Convert.ToBase64String(bytOut);
     }//end encrypt
 
 
@@ -117,7 +119,10 @@ namespace Velrinia.Utility.Security
       CryptoStream cs = new CryptoStream(ms, encrypto, CryptoStreamMode.Read);
       StreamReader sr = new StreamReader(cs);
 
-      return sr.ReadToEnd();
+      string result = sr.ReadToEnd();
+      sr.Close();
+      encrypto.Dispose();
+      return result;
     }//end decrypt
 
 

@@ -33,11 +33,10 @@ namespace Velrinia.Utility.Windows
         // we're running on XP with an application manifest
         public static void apply(Control.ControlCollection controls)
         {
-            // Controls change only when a .manifest file sits beside the executable and both
-            // version checks pass; otherwise every control keeps its style.
+            // Controls change only when a .manifest file sits beside the executable and Windows
+            // is XP (5.1) or later; otherwise every control keeps its style.
             if (controls != null
-                && (Environment.OSVersion.Version.Major > 4
-                    && Environment.OSVersion.Version.Minor > 0)
+                && Environment.OSVersion.Version >= new Version(5, 1)
                 && File.Exists(System.Windows.Forms.Application.ExecutablePath + ".manifest"))
             {
                 for (int i = 0; i < controls.Count; i++)
