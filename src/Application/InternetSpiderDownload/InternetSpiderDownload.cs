@@ -433,9 +433,9 @@ namespace Velrinia.Application.InternetSpiderDownload
 			try {
 				RegistryKey aKey = Registry.LocalMachine.OpenSubKey("Software", false);
 				RegistryKey appKey=aKey.OpenSubKey(InternetSpiderDownload.APPLICATION_NAME);
+				aKey.Close();
 				Object rkValue=appKey.GetValue(RKPP);
 				appKey.Close();
-				aKey.Close();
 				if(rkValue!=null) {
 					rv=(string)rkValue;
 				} else {
@@ -1008,7 +1008,8 @@ namespace Velrinia.Application.InternetSpiderDownload
 			if(args.Length>0) {
 				try {
 					if(!ab.menuBarView.getFileActions().handleCommandOpenProject(args[0], false)) return ;
-				} catch(Exception) {
+				} catch(Exception ex) {
+					MessageBox.Show(FileActions.MSG_ERROR_OPEN + "\n\n" + ex.Message, "Internet Spider Download");
 					return;
 				}
 			}

@@ -160,8 +160,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
             if (shouldRemindSave)
             {
                 DialogResult res = this.remindSavingWorkingProject();
-                if (res == DialogResult.Yes)
-                    this.handleCommandSaveProject();
+                if (res == DialogResult.Yes && !this.handleCommandSaveProject())
+                    return;
                 else if (res == DialogResult.Cancel)
                     return;
             }
@@ -181,9 +181,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         {
             // Let users know a new project will be opened before ready.
             DialogResult res = this.remindSavingWorkingProject();
-            if (res == DialogResult.Yes)
+            if (res == DialogResult.Yes && !this.handleCommandSaveProject())
             {
-                this.handleCommandSaveProject();
+                return;
             }
             else if (res == DialogResult.Cancel)
             {
@@ -210,9 +210,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
             if (shouldRemindSave)
             {
                 DialogResult res = this.remindSavingWorkingProject();
-                if (res == DialogResult.Yes)
+                if (res == DialogResult.Yes && !this.handleCommandSaveProject())
                 {
-                    this.handleCommandSaveProject();
+                    return false;
                 }
                 else if (res == DialogResult.Cancel)
                 {
@@ -237,9 +237,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         {
             // Let users know a new project will be opened before ready.
             DialogResult res = this.remindSavingWorkingProject();
-            if (res == DialogResult.Yes)
+            if (res == DialogResult.Yes && !this.handleCommandSaveProject())
             {
-                this.handleCommandSaveProject();
+                return;
             }
             else if (res == DialogResult.Cancel)
             {
@@ -313,9 +313,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
             if (authentication == null)
                 return true;
 
-            ProjectAuthenticationForm pf = new ProjectAuthenticationForm(authentication);
-            if (pf.ShowDialog(this.mainApp) == DialogResult.OK)
-                return true;
+            using (ProjectAuthenticationForm pf = new ProjectAuthenticationForm(authentication))
+                if (pf.ShowDialog(this.mainApp) == DialogResult.OK)
+                    return true;
 
             return false;
         }
@@ -451,8 +451,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         /// </summary>
         public void handleCommandNewProject()
         {
-            NewProjectCreatorForm frm = new NewProjectCreatorForm(this.mainApp);
-            frm.ShowDialog(this.mainApp);
+            using (NewProjectCreatorForm frm = new NewProjectCreatorForm(this.mainApp))
+                frm.ShowDialog(this.mainApp);
         }
 
         /// <summary>
@@ -698,21 +698,21 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
         /// <summary>
         /// Handles the command save.
         /// </summary>
-        public void handleCommandSaveProject()
+        /// <returns>Returns a boolean indicating whether the project is saved.</returns>
+        public bool handleCommandSaveProject()
         {
             string path = this.mainApp.getProjectContext().saveFilePath;
             if (path == null || path.Trim().Equals(""))
             {
                 // saved as
-                FileActions.handleCommandSaveProjectAs(
+                return FileActions.handleCommandSaveProjectAs(
                     this.mainApp.getProjectContext(),
                     this.mainApp.getParsingController(),
                     this.mainApp);
-                return;
             }
 
 
-            FileActions.saveProject(path,
+            return FileActions.saveProject(path,
                           this.mainApp.getProjectContext(),
                           this.mainApp.getParsingController(),
                           this.mainApp);

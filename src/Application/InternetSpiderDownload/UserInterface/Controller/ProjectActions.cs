@@ -195,8 +195,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
     public static void handleCommandPageQueued(InternetSpiderDownload mainApp) 
     {
 
-      JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.PAGE_JOB_TYPE, mainApp.getProjectContext());
-      jqf.ShowDialog(mainApp);
+      using (JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.PAGE_JOB_TYPE, mainApp.getProjectContext()))
+        jqf.ShowDialog(mainApp);
 
     }//end handleCommandPageQueued()
 
@@ -206,8 +206,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
     public static void handleCommandDownloadQueued(InternetSpiderDownload mainApp)
     {
 
-      JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.DOWNLOAD_JOB_TYPE, mainApp.getProjectContext());
-      jqf.ShowDialog(mainApp);
+      using (JobQueuedForm jqf = new JobQueuedForm(mainApp, JobQueuedForm.DOWNLOAD_JOB_TYPE, mainApp.getProjectContext()))
+        jqf.ShowDialog(mainApp);
 
     }//end handleCommandDownloadQueued()
 
@@ -216,8 +216,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
 
     public static void handleCommandProperties(InternetSpiderDownload mainApp)
     {
-      NewProjectCreatorForm ppf = new NewProjectCreatorForm(mainApp.getProjectContext(), mainApp);
-      ppf.ShowDialog(mainApp);
+      using (NewProjectCreatorForm ppf = new NewProjectCreatorForm(mainApp.getProjectContext(), mainApp))
+        ppf.ShowDialog(mainApp);
 
     }//end handleCommandProperties
     

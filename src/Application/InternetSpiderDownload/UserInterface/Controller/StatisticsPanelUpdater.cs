@@ -381,7 +381,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.Controller
           else 
           {
             this.downloadStatisticsDataTable.Rows[i][2] = downloader.totalBytes;
-            this.downloadStatisticsDataTable.Rows[i][4] = "" + (int)(downloader.currentBytes * 100.0 / downloader.totalBytes) + " %";
+            this.downloadStatisticsDataTable.Rows[i][4] = "" + (downloader.totalBytes == 0 ? 100 : (int)(downloader.currentBytes * 100.0 / downloader.totalBytes)) + " %";
           }//end else
         }//end for
 
