@@ -145,10 +145,15 @@ namespace Velrinia.WebSpider
 
         /// <summary>
         /// The new worker's thread is only started when the project is running; otherwise it waits
-        /// unstarted for a later run or resume.
+        /// unstarted for a later run or resume. Before the first run there is no list: run builds it
+        /// from the connection number.
         /// </summary>
         protected void createDownloader()
         {
+            if(downloaderList == null)
+            {
+                return;
+            }
             Downloader d = createDownloaderWithThread();
             if(mainApp.getProjectContext().isRunning())
             {
@@ -203,11 +208,16 @@ namespace Velrinia.WebSpider
         }
 
         /// <summary>
-        /// Removes the most recently added worker. The list must hold at least one worker, or
-        /// indexing at Count - 1 throws.
+        /// Removes the most recently added worker. Before the first run there is no list, and
+        /// nothing to remove; otherwise the list must hold at least one worker, or indexing at
+        /// Count - 1 throws.
         /// </summary>
         protected void destroyDownloader()
         {
+            if(downloaderList == null)
+            {
+                return;
+            }
             int last = downloaderList.Count - 1;
             Downloader d = (Downloader)downloaderList[last];
             suspendDownloader(d);

@@ -169,14 +169,18 @@ namespace Velrinia.WebSpider
         }
         
         /// <summary>
-        /// Inserts " (n)" before the extension, so C:\d\a.zip with count 2 becomes C:\d\a (2).zip.
-        /// The path must contain both a backslash and a dot after it.
+        /// Inserts " (n)" before the extension, so C:\d\a.zip with count 2 becomes C:\d\a (2).zip,
+        /// or at the end of a name without one. The path must contain a backslash.
         /// </summary>
         public static string createFileName(string filePath, int count)
         {
             int last, dot;
             last = filePath.LastIndexOf(FILE_SYSTEM_DIRECTORY_SEPERATOR);
             dot = filePath.LastIndexOf('.');
+            if(dot < last)
+            {
+                dot = filePath.Length;
+            }
             return (filePath.Substring(0, last) + filePath.Substring(last, dot - last) +
                 " (" + count + ")" + filePath.Substring(dot));
         }
@@ -184,12 +188,13 @@ namespace Velrinia.WebSpider
         public static string getUniqueFileNameUniversal(string filePath)
         {
             int count = 0;
-            while(File.Exists(filePath))
+            string uniquePath = filePath;
+            while(File.Exists(uniquePath))
             {
                 count ++;
-                filePath = createFileName(filePath, count);
+                uniquePath = createFileName(filePath, count);
             }
-            return filePath;
+            return uniquePath;
         }
         
         /// <summary>
@@ -198,12 +203,13 @@ namespace Velrinia.WebSpider
         /// </summary>
         public string getUniqueFileName(string filePath)
         {
-            while (File.Exists(filePath))
+            string uniquePath = filePath;
+            while (File.Exists(uniquePath))
             {
                 savePreference.incFileNamePollutionCount();
-                filePath = createFileName(filePath, savePreference.getFileNamePollutionCount());
+                uniquePath = createFileName(filePath, savePreference.getFileNamePollutionCount());
             }
-            return filePath;
+            return uniquePath;
         }
         
         /// <summary>
@@ -240,8 +246,9 @@ namespace Velrinia.WebSpider
         }
 
         /// <summary>
-        /// The destination is passed by ref so the caller sees any renamed path. An IOException is
-        /// retried under a new unique name up to 5 times; any other error propagates.
+        /// The destination is passed by ref so the caller sees any renamed path. The move is tried
+        /// up to 5 times, each IOException but the last retried under a new unique name; the last,
+        /// and any other error, propagates.
         /// </summary>
         protected void moveFile(string src, ref string des)
         {
@@ -258,7 +265,7 @@ namespace Velrinia.WebSpider
                     File.Move(src, des);
                     break;
                 }
-                catch(IOException)
+                catch(IOException) when (attempts > 1)
                 {
                     des = this.getUniqueFileName(des);
                     attempts --;
@@ -389,8 +396,8 @@ namespace Velrinia.WebSpider
 
         /// <summary>
         /// CreateNew fails if the file exists; each clash moves on to the next unique name until
-        /// creation succeeds. downloadFilePath is set before each attempt so it always names the
-        /// file actually opened.
+        /// creation succeeds, and any other failure, such as a missing folder, propagates.
+        /// downloadFilePath is set before each attempt so it always names the file actually opened.
         /// </summary>
         protected FileStream createFileStream(string filePath)
         {
@@ -403,7 +410,7 @@ namespace Velrinia.WebSpider
                     fs = new FileStream(filePath, FileMode.CreateNew, FileAccess.Write);
                     break;
                 }
-                catch(IOException)
+                catch(IOException) when (File.Exists(filePath))
                 {
                     filePath = getUniqueFileName(filePath);
                     continue;
@@ -648,12 +655,16 @@ namespace Velrinia.WebSpider
 
         /// <summary>
         /// Keeps only the base name, with its leading backslash, and swaps the extension for .tmp,
-        /// so C:\s\a.zip becomes tmpDirectory\a.tmp.
+        /// so C:\s\a.zip becomes tmpDirectory\a.tmp, and C:\s\a becomes tmpDirectory\a.tmp.
         /// </summary>
         public string getTemporaryFilePath(string filePath)
         {
             int last = filePath.LastIndexOf(FILE_SYSTEM_DIRECTORY_SEPERATOR);
             int dot = filePath.LastIndexOf('.');
+            if(dot < last)
+            {
+                dot = filePath.Length;
+            }
             return savePreference.tmpDirectory + filePath.Substring(last, dot - last) + ".tmp";
         }
     }

@@ -267,6 +267,7 @@ namespace Velrinia.WebSpider
 				{
 					newJob.treeNode.Tag = newJob;
 				}
+				newJob.queue = this;
 
 				// The old job is freed after the swap, so it must not be reused by the caller.
 				oldJob.free();

@@ -229,8 +229,10 @@ namespace Velrinia.WebSpider
             if (currentJobIndex >= mainJobList.Count)
                 currentJobIndex = mainJobList.Count - 1;
 
-            // If the list became empty while the index was 0, the index becomes -1, the statistics
-            // call returns null, and this line throws.
+            // With no main job left the index is -1 again, and there is nothing to reset.
+            if (currentJobIndex == -1)
+                return;
+
             getCurrentMainJobStatistics().resetDefaults();
             getCurrentParsedLinkHistory().Clear();
         }

@@ -40,8 +40,8 @@ namespace Velrinia.WebSpider
             {
                 string link = linkList[i].ToString();
                 string linkName = Downloader.getURIFileName(link);
-                // A link is added once per name it matches or misses, so with several names it can
-                // land in both lists, and in one list more than once.
+                // A link is added once: to the filtered list at the first name it matches, or to the
+                // unfiltered list when it misses the last name too.
                 for (int j = 0; j < nameListSize; j++)
                 {
                     string name = nameList[j].ToString();
@@ -50,8 +50,9 @@ namespace Velrinia.WebSpider
                     if (contains(linkName, name))
                     {
                         filteredLinks.Add(link);
+                        break;
                     }
-                    else // doesn't contain the name
+                    else if (j == nameListSize - 1) // doesn't contain any name
                     {
                         unfilteredLinks.Add(link);
                     }
@@ -122,7 +123,7 @@ namespace Velrinia.WebSpider
             {
                 for (int i = 0; i < s2.Length; i++)
                 {
-                    if (s1.StartsWith(s2[i]))
+                    if (s1.StartsWith(s2[i].ToLower()))
                     {
                         return true;
                     }

@@ -23,12 +23,11 @@ namespace Velrinia.WebSpider
       this.mediaList = new ArrayList();
     }
 
+    /// <summary>
+    /// The lists belong to the caller, which may still hold them, so they are let go uncleared.
+    /// </summary>
     ~PageMediaFilter()
     {
-      this.inputLinks.Clear();
-      this.pageList.Clear();
-      this.mediaList.Clear();
-
       this.projectContext = null;
       this.parsingConstrains = null;
       this.downloadConstrains = null;
@@ -226,7 +225,7 @@ namespace Velrinia.WebSpider
           return uri.Substring(iDot + 1).ToLower();
         else
           if (iFSlash == -1) // headless url, no server specified
-            return "";                                       // no extension, to be a page
+            return null;                                     // no extension, to be a page
       }
       return null;                                          // is a path
     }

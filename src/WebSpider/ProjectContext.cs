@@ -235,6 +235,7 @@ namespace Velrinia.WebSpider
         {
             // Clear suspensed jobs so they can be reloaded and restarted for current main job.
             suspendedParsingJobs.clear();
+            suspendedDownloadJobs.clear();
             // Both engine flags go back to false so a restarted run is not seen as already
             // finished.
             parsingStatus = false;
@@ -285,9 +286,8 @@ namespace Velrinia.WebSpider
         /// <param name="job">Job which requires the parsed link history update</param>
         public void removeParsedLinkHistorySafe(JobType job)
         {
-            // A job with no tree node has no children to walk, so the method returns and removes
-            // nothing, not even the job's own url.
-            if (job == null || job.treeNode == null)
+            // A job with no tree node has no children to walk, and only its own url is removed.
+            if (job == null)
                 return;
 
             // This returns null when no main job is current, and lock on null throws; callers must

@@ -352,6 +352,62 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
+		public void AFileThatCannotBeSavedIsRecordedFailedAndKeepsWhatWasDownloaded()
+		{
+			string longName = new string('l', 300) + ".zip";
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"x.zip\">X</a> <a href=\"" + longName + "\">L</a>" } },
+				{ "/x.zip", new[] { "application/zip", "xx" } },
+				{ "/" + longName, new[] { "application/zip", "ll" } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					// A folder stands where x.zip is to be saved; the other name is too long for a file.
+					Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "Downloads", "x.zip"));
+					ProjectContext project = TestSupport.RunCrawl(app, site.Root);
+
+					Assert.Equal(0, project.completedDownloadJobs.count());
+					Assert.Equal(new[] { site.Root + longName, site.Root + "x.zip" },
+						project.failedDownloadJobs.Cast<JobType>().Select(job => job.url).OrderBy(url => url, StringComparer.Ordinal));
+					RetryJob x = project.failedDownloadJobs.Cast<JobType>().OfType<RetryJob>().Single();
+					Assert.Equal("xx", File.ReadAllText(x.savePath));
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void ConnectionsAddedOrRemovedBeforeTheFirstRunAreLeftToIt()
+		{
+			MainForm app = TestSupport.CreateMainForm();
+			try
+			{
+				ProjectContext project = new ProjectContext();
+				app.updateContexts(project, null, null);
+				app.getStatisticsPanel().stopUpdates();
+				DownloadController controller = app.getDownloadController();
+
+				// The commands by which a changed connection number reaches the workers.
+				controller.exec(DownloadController.COMMAND.CREATE_DOWNLOADER);
+				controller.exec(DownloadController.COMMAND.DESTROY_DOWNLOADER);
+				controller.exec(DownloadController.COMMAND.RUN);
+				Assert.Equal(project.preferences.downloadPreference.connectionNumber, controller.getDownloaderList().Count);
+			}
+			finally
+			{
+				app.updateContexts(null, null, null);
+				app.Dispose();
+			}
+		}
+
+		[Fact]
 		public void SavePathsFollowTheSaveMethod()
 		{
 			JobType job = new Job(1, "http://127.0.0.1:8080/docs/a.zip?x=1", null, null);

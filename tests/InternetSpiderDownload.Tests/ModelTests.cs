@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using Xunit;
@@ -79,6 +80,54 @@ namespace InternetSpiderDownload.Tests
 			Assert.Same(c, from.dequeue());
 			Assert.Null(from.dequeue());
 			Assert.Equal(0, from.count());
+
+			// A job swapped in belongs to the queue, so moving it on unlinks it from there.
+			Job d = new Job(1, "d", null, null);
+			from.enqueue(a); from.enqueue(c);
+			from.exchange(c, d);
+			to.enqueue(d);
+			Assert.Equal(1, from.count());
+			Assert.Same(a, from.dequeue());
+			Assert.Null(from.dequeue());
+		}
+
+		[Fact]
+		public void ReloadingTheCurrentStartingAddressOnceTheLastIsRemovedDoesNothing()
+		{
+			MainJobAdapter adapter = new MainJobAdapter();
+			adapter.add(new Job(0, "http://127.0.0.1/", null, null));
+			adapter.getNextMainJob();
+			adapter.forwardMainJob();
+			adapter.remove("http://127.0.0.1/");
+
+			adapter.reloadCurrentMainJob();
+			Assert.Null(adapter.getCurrentMainJob());
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private static ArrayList PageLinks(ArrayList links, ProjectContext project)
+		{
+			PageMediaFilter filter = new PageMediaFilter(links, project);
+			filter.filter();
+			return filter.getPageLinks();
+		}
+
+		[Fact]
+		public void FiltersSortEachLinkOnceAndLeaveTheListsTheyHandOut()
+		{
+			NameFilter names = new NameFilter(new ArrayList { "http://h/photo.jpg", "http://h/a.zip", "http://h/b.gif" },
+				new ArrayList { "photo", "zip" });
+			names.filter();
+			Assert.Equal(new object[] { "http://h/photo.jpg", "http://h/a.zip" }, names.getFilteredLinks().ToArray());
+			Assert.Equal(new object[] { "http://h/b.gif" }, names.getUnfilteredLinks().ToArray());
+
+			// A link with no dot and no slash is a page, and the filter, once collected, leaves the lists alone.
+			ArrayList links = new ArrayList { new LinkInfo("http://h/a.html", "A"), new LinkInfo("about", "About") };
+			ArrayList pages = PageLinks(links, new ProjectContext());
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			Assert.Equal(new[] { "http://h/a.html", "about" }, pages.Cast<LinkInfo>().Select(link => link.url));
+			Assert.Equal(2, links.Count);
 		}
 
 		[Fact]

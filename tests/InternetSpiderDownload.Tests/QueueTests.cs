@@ -189,6 +189,54 @@ namespace InternetSpiderDownload.Tests
 		}
 
 		[Fact]
+		public void ADownloadEditedToAFileWithoutExtensionAndRetriedIsSavedBesideTheOneOfThatName()
+		{
+			Dictionary<string, string[]> pages = new Dictionary<string, string[]> {
+				{ "/", new[] { "text/html", "<a href=\"old.zip\">Old</a>" } },
+				{ "/README", new[] { "text/plain", "read me" } },
+			};
+			using (LocalSite site = new LocalSite(pages))
+			{
+				MainForm app = TestSupport.CreateMainForm();
+				try
+				{
+					ProjectContext project = TestSupport.Crawl(app, site.Root);
+					string saveDir = project.preferences.savePreference.saveDirectory;
+					File.WriteAllText(Path.Combine(saveDir, "README"), "saved before");
+					TreeNode old = app.getLinkStructureTree().Nodes[0].Nodes[0];
+					JobType job = (JobType)old.Tag;
+					Assert.Same(project.failedDownloadJobs, job.queue);
+
+					JobPropertiesForm form = new JobPropertiesForm(JobPropertiesForm.EDIT_MODE, job);
+					try
+					{
+						TestSupport.Field<TextBox>(form, "textBoxURL").Text = site.Root + "README";
+						TestSupport.Invoke(form, "buttonOK_Click");
+					}
+					finally
+					{
+						form.Dispose();
+					}
+					app.delegateEditJob(job);
+					app.getLinkStructureTree().SelectedNode = old;
+					TestSupport.Invoke(app, "onTreeViewRetryClicked");
+					app.getMenuBarView().menuItemRun.PerformClick();
+					app.getStatisticsPanel().stopUpdates();
+					Assert.True(TestSupport.WaitFor(() => project.parsingStatus && project.downloadStatus, 60));
+
+					Assert.Same(project.completedDownloadJobs, job.queue);
+					Assert.Equal("saved before", File.ReadAllText(Path.Combine(saveDir, "README")));
+					Assert.Equal("read me", File.ReadAllText(Path.Combine(saveDir, "README (1)")));
+				}
+				finally
+				{
+					app.updateContexts(null, null, null);
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
 		public void PageAndDownloadQueuedListTheirQueuesAndRetryAllPutsTheFailedPageBackInTheQueue()
 		{
 			using (LocalSite site = new LocalSite(Site()))
