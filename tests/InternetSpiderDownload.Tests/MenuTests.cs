@@ -89,6 +89,39 @@ namespace InternetSpiderDownload.Tests
 			}
 		}
 
+		/// <summary>
+		/// The splash the main window shows at start, shown again once its close box has closed it
+		/// and again while it is still up.
+		/// </summary>
+		[Fact]
+		public void TheSplashComesUpAgainAfterItsCloseBoxAndWhileItIsStillUp()
+		{
+			Func<bool> splashUp = () => AboutForm.splashAboutForm != null
+				&& !AboutForm.splashAboutForm.IsDisposed && AboutForm.splashAboutForm.IsHandleCreated;
+			try
+			{
+				AboutForm.show();
+				Assert.True(TestSupport.WaitFor(splashUp, 10));
+				AboutForm closedByItsBox = AboutForm.splashAboutForm;
+				closedByItsBox.BeginInvoke(new MethodInvoker(closedByItsBox.Close));
+				Assert.True(AboutForm.splashAboutFormThread.Join(10000));
+
+				AboutForm.show();
+				Assert.True(TestSupport.WaitFor(splashUp, 10));
+				AboutForm stillUp = AboutForm.splashAboutForm;
+				Assert.NotSame(closedByItsBox, stillUp);
+
+				AboutForm.show();
+				Assert.True(TestSupport.WaitFor(splashUp, 10));
+				Assert.NotSame(stillUp, AboutForm.splashAboutForm);
+				Assert.True(stillUp.IsDisposed);
+			}
+			finally
+			{
+				AboutForm.close();
+			}
+		}
+
 		[Fact]
 		public void RegistrationRefusesEveryKey()
 		{

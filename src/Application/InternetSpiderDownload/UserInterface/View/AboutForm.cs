@@ -41,23 +41,23 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
 		}
 
 		/// <summary>
-		/// An instance already held is reused. Application.Run blocks this thread until the form
-		/// closes.
+		/// An instance already held is reused unless it was closed, which disposes it.
+		/// Application.Run blocks this thread until the form closes.
 		/// </summary>
 		static void showSplashForm() {
-			if (splashAboutForm == null) {
+			if (splashAboutForm == null || splashAboutForm.IsDisposed) {
 				splashAboutForm = new AboutForm();
 			}
 			System.Windows.Forms.Application.Run(splashAboutForm);
 		}
 
 		/// <summary>
-		/// Only one about thread is kept. Any earlier one is aborted before a new one starts.
+		/// Only one about thread is kept. Any earlier one is closed before a new one starts.
 		/// </summary>
 		public static void show() {
 			// Close aleady opened
 			if (AboutForm.splashAboutFormThread != null) {
-				AboutForm.splashAboutFormThread.Abort();
+				AboutForm.close();
 			}
 			AboutForm.splashAboutFormThread = new Thread(new ThreadStart(AboutForm.showSplashForm));
 			// As a background thread it does not keep the process alive once the main forms exit.
