@@ -31,13 +31,17 @@ namespace InternetSpiderDownload.Tests
 				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerUserName").Text = "u7";
 				TestSupport.Field<TextBox>(dlg, "textBoxProxyServerPassword").Text = "p7";
 				TestSupport.Field<TextBox>(dlg, "textBoxFreeMemoryLimit").Text = "20";
+				TestSupport.Field<ListView>(dlg, "listViewFavoriteFileTypeAndSize").Items.Clear();
 
 				Assert.True(dlg.setGeneralOptions(app));
+				Assert.True(dlg.setMyFavoritesOptions(app));
 				Assert.True(dlg.setProxyServerOptions(app));
 				Assert.True(dlg.setMemoryOptions(app));
 
 				Assert.True(app.getApplicationContext().generalOptions.autoSaveProject);
 				Assert.Equal(5u, app.getApplicationContext().generalOptions.autoSaveProjectMinutes);
+				// Every favorite file type was removed, and none is kept.
+				Assert.Empty(app.getApplicationContext().myFavoritesOptions.myFavoriteFileTypes);
 				IProxyServerContext proxy = app.getWebSpiderContext().getProxyServerContext();
 				Assert.True(proxy.isEnabled());
 				Assert.Equal("127.0.0.1", proxy.getAddress());

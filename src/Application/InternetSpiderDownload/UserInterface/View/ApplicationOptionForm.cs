@@ -298,6 +298,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 		{
 			if (this.listViewFavoriteFileTypeAndSize.Items.Count < 1)
 			{
+				// Every row was removed: no favorite file types are kept.
+				favorites.myFavoriteFileTypes = new FileTypeSizeInfo[0];
 				return;
 			}
 
@@ -381,6 +383,12 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 						warnMessage = MSG_INVALID_PROXY_SERVER_PORT;
 						this.ActiveControl = this.textBoxProxyServerPort;
 					}
+				}
+				else
+				{
+					isValid = false;
+					warnMessage = MSG_INVALID_PROXY_SERVER_PORT;
+					this.ActiveControl = this.textBoxProxyServerPort;
 				}
 
 				if (!this.textBoxProxyServerUserName.Text.Trim().Equals(""))
