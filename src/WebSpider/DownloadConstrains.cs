@@ -133,8 +133,8 @@ namespace Velrinia.WebSpider
             stringArrayToLowerCase(ref extensions);
 
             // The HTML category is still recorded in fileTypeSizeList below, so the UI keeps it,
-            // but no extension lookup can match it.
-            if (!category.Trim().Equals(RESERVED_CATEGORY_HTML))
+            // but no extension lookup can match it; nor can a category with no extensions.
+            if (!category.Trim().Equals(RESERVED_CATEGORY_HTML) && extensions != null)
             {
                 foreach (string extention in extensions)
                 {

@@ -173,6 +173,8 @@ namespace InternetSpiderDownload.Tests
 				ListView fileTypes = TestSupport.Field<ListView>(pagesOfProperties[2], "listViewFileTypeAndSize");
 				fileTypes.Items.Clear();
 				fileTypes.Items.Add(new ListViewItem(new[] { "Document", "txt ", "", "" }));
+				fileTypes.Items.Add(new ListViewItem(new[] { "HTML", "", "", "" }));
+				fileTypes.Items.Add(new ListViewItem(new[] { "Other", " ", "", "" }));
 
 				TestSupport.Invoke(ppf, "projectPropertiesOKButtonClicked");
 
@@ -181,6 +183,10 @@ namespace InternetSpiderDownload.Tests
 				Assert.Equal((short)2, project.parsingConstrains.depth);
 				Assert.Null(project.downloadConstrains.getSizeConstrain("zip"));
 				Assert.NotNull(project.downloadConstrains.getSizeConstrain("txt"));
+				// Rows with blank extensions are kept with none, and the page reads them back.
+				((NewProjectDownloadFilterStepForm)pagesOfProperties[2]).loadReferredModel();
+				Assert.Equal(new[] { "txt ", "", "" }, new[] { fileTypes.Items[0].SubItems[1].Text,
+					fileTypes.Items[1].SubItems[1].Text, fileTypes.Items[2].SubItems[1].Text });
 				// An emptied user name drops the login, as a blank one does in the wizard.
 				Assert.Null(project.webAuthentication);
 				Assert.True(project.isModified);

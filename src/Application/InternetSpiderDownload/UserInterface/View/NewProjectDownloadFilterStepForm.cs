@@ -119,10 +119,15 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 		/// <summary>
 		/// Every extension is followed by the delimiter, so {"jpg","gif"} gives "jpg gif " with a
 		/// trailing space; getFileExtensionStringArray trims it off when the text is read back.
+		/// A row saved with blank extensions holds null, which gives "" again.
 		/// </summary>
 		public static string getFileExtensionString(string[] exts) 
 		{
 			string ps = "";
+			if(exts == null) 
+			{
+				return ps;
+			}
 			foreach(string ext in exts) 
 			{
 				ps = ps + ext + PATTERN_DELIMITER;
@@ -315,9 +320,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 						listView.Items[listView.SelectedIndices[0]] = lvi;
 					}
 				}
-				// Dispose runs only after OK; a cancelled dialog is left to the garbage collector.
-				fscf.Dispose();
 			}
+			fscf.Dispose();
 	    }
 
 		private void buttonEdit_Click(object sender, System.EventArgs e)
@@ -351,6 +355,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			// show the additional filter form, with the included pattern filter.
 			AdditionalFilterForm af = new AdditionalFilterForm(2, ref this.projectContext);
 			af.ShowDialog(this);
+			af.Dispose();
 		}
 
 		private void buttonURLFilter_Click(object sender, System.EventArgs e)
@@ -359,6 +364,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			AdditionalFilterForm af = new AdditionalFilterForm(2, ref this.projectContext);
 			af.selectTabPageURLFilters();
 			af.ShowDialog(this);
+			af.Dispose();
 		}
 
 		private void buttonFileNameFilter_Click(object sender, System.EventArgs e)
@@ -367,6 +373,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 			AdditionalFilterForm af = new AdditionalFilterForm(2, ref this.projectContext);
 			af.selectTabPageFileFilters();
 			af.ShowDialog(this);
+			af.Dispose();
 		}
 	}
 }
