@@ -88,7 +88,8 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
 		/// One ToolTip and one hint text are shared by all six keyword boxes.
 		/// </summary>
 		protected void setToolTip() {
-			ToolTip ttt = new ToolTip();
+			this.components = new System.ComponentModel.Container();
+			ToolTip ttt = new ToolTip(this.components);
 			string strTip;
 
 			strTip = "Enter any keywords, seperated by white spaces.\nCase is insensitive.";

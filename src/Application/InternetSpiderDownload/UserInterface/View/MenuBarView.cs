@@ -113,14 +113,13 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 								  menuItemProjectPath3,
 								  menuItemProjectPath4,};
 
-            // update number of projects in the recent list
+            // update number of projects in the recent list; with history turned off, Recent
+            // Projects stays disabled even while the list still holds projects.
             if (ac.getRecentProjectCount() == 0)
             {
-                // This overrides the history-disabled check above, so Recent Projects is
-                // re-enabled whenever the list is non-empty even if history is turned off.
                 menuItemRecentProjects.Enabled = false;
             }
-            else
+            else if (ac.generalOptions.recentProjectHistoryEnabled)
             {
                 menuItemRecentProjects.Enabled = true;
             }

@@ -155,10 +155,12 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 					this.components.Dispose();
 				}
 				// Only customStepForms is disposed because it contains every step, typical ones
-				// included; disposing both arrays would dispose the shared steps twice.
-				if (this.customStepForms != null)
+				// included; disposing both arrays would dispose the shared steps twice. Project
+				// properties has no wizard steps, only its own pages.
+				INewProjectStepForm[] stepForms = this.customStepForms != null ? this.customStepForms : this.newProjectStepForms;
+				if (stepForms != null)
 				{
-					foreach(INewProjectStepForm form in this.customStepForms) 
+					foreach(INewProjectStepForm form in stepForms) 
 					{
 						form.dispose();
 					}

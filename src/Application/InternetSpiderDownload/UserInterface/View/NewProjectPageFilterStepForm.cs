@@ -132,7 +132,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 
 		private void buttonDescriptionFilter_Click(object sender, EventArgs e)
 		{
-			new AdditionalFilterForm(1, ref projectContext).ShowDialog(this);
+			AdditionalFilterForm afForm = new AdditionalFilterForm(1, ref projectContext);
+			afForm.ShowDialog(this);
+			afForm.Dispose();
 		}
 
 		private void buttonURLFilter_Click(object sender, EventArgs e)
@@ -141,6 +143,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 				ref projectContext);
 			afForm.selectTabPageURLFilters();
 			afForm.ShowDialog(this);
+			afForm.Dispose();
 		}
 
 		private void buttonFileNameFilter_Click(object sender, EventArgs e)
@@ -149,6 +152,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View
 				ref projectContext);
 			afForm.selectTabPageFileFilters();
 			afForm.ShowDialog(this);
+			afForm.Dispose();
 		}
 	}
 }

@@ -286,8 +286,9 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
     
 
     protected void loadPrivacyPreference(PrivacyPreference pp){
-      // No authentication means no password, so the password fields keep their current contents.
+      // No authentication means no password, so the password fields are emptied.
       if(pp.projectAuthentication == null){
+        this.textBoxPassword.Text = this.textBoxPasswordConfirm.Text = this.textBoxPasswordHint.Text = "";
         return;
       }
       //INFO: Decrypt the password.
@@ -676,6 +677,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
     {
       LinkTagCollectionForm f = new LinkTagCollectionForm(this.preferences.parsingPreference.linkTagCollection);
       f.ShowDialog(this);
+      f.Dispose();
     }
 
     private void buttonTemporaryDirectoryBrowse_Click(object sender, System.EventArgs e)
@@ -747,6 +749,7 @@ namespace Velrinia.Application.InternetSpiderDownload.UserInterface.View {
           item.SubItems[2].Text = c.Domain;
           item.SubItems[3].Text = c.Path;
         }
+        cf.Dispose();
       }
     }
 
