@@ -139,6 +139,24 @@ namespace InternetSpiderDownload.Tests
 			}
 		}
 
+		/// <summary>
+		/// Edits the job's address, as the tree's Edit does around its dialog.
+		/// </summary>
+		private static void EditAddress(MainForm app, JobType job, string url)
+		{
+			JobPropertiesForm form = new JobPropertiesForm(JobPropertiesForm.EDIT_MODE, job);
+			try
+			{
+				TestSupport.Field<TextBox>(form, "textBoxURL").Text = url;
+				TestSupport.Invoke(form, "buttonOK_Click");
+			}
+			finally
+			{
+				form.Dispose();
+			}
+			app.delegateEditJob(job);
+		}
+
 		[Fact]
 		public void ABrokenLinkEditedAndRetriedFromTheTreeIsFetchedAtItsNewAddress()
 		{
@@ -153,18 +171,7 @@ namespace InternetSpiderDownload.Tests
 					JobType job = (JobType)missing.Tag;
 					Assert.Same(project.failedParsingJobs, job.queue);
 
-					// Edit, as the tree's Edit does around its dialog.
-					JobPropertiesForm form = new JobPropertiesForm(JobPropertiesForm.EDIT_MODE, job);
-					try
-					{
-						TestSupport.Field<TextBox>(form, "textBoxURL").Text = site.Root + "found.html";
-						TestSupport.Invoke(form, "buttonOK_Click");
-					}
-					finally
-					{
-						form.Dispose();
-					}
-					app.delegateEditJob(job);
+					EditAddress(app, job, site.Root + "found.html");
 					Assert.Equal(site.Root + "found.html", missing.Text);
 					Assert.False(project.mainJobAdapter.isParsedLinkExisted(site.Root + "missing.html"));
 					Assert.True(project.mainJobAdapter.isParsedLinkExisted(site.Root + "found.html"));
@@ -207,17 +214,7 @@ namespace InternetSpiderDownload.Tests
 					JobType job = (JobType)old.Tag;
 					Assert.Same(project.failedDownloadJobs, job.queue);
 
-					JobPropertiesForm form = new JobPropertiesForm(JobPropertiesForm.EDIT_MODE, job);
-					try
-					{
-						TestSupport.Field<TextBox>(form, "textBoxURL").Text = site.Root + "README";
-						TestSupport.Invoke(form, "buttonOK_Click");
-					}
-					finally
-					{
-						form.Dispose();
-					}
-					app.delegateEditJob(job);
+					EditAddress(app, job, site.Root + "README");
 					app.getLinkStructureTree().SelectedNode = old;
 					TestSupport.Invoke(app, "onTreeViewRetryClicked");
 					app.getMenuBarView().menuItemRun.PerformClick();
